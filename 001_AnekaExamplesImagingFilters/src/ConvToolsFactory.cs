@@ -773,8 +773,7 @@ namespace Aneka.Examples.Imaging.Filters
             for (int i = 1; i < bottomMostPos; i++)
             {
                 Bitmap col = new Bitmap(dest.Width + rightOverlap, dest.Height, source.PixelFormat);
-                // Unlike the other edge loops, this Y is not moved up by topOverlap.
-                eSource.Y = i*slice.Height;
+                eSource.Y = i*slice.Height - topOverlap;
                 g = Graphics.FromImage(col);
                 g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
                 g.Dispose();
