@@ -180,9 +180,9 @@ namespace Aneka.Examples.Imaging.Demo
             // fill method
             switch (cbxFillMethod.SelectedIndex)
             {
-                case 0: settings.FillMethod = BorderFill.Zero; break;
-                case 1: settings.FillMethod = BorderFill.Stretched; break;
-                case 2: settings.FillMethod = BorderFill.Mirror; break;
+                case 0: settings.FillMethod = BorderFill.ZeroFill; break;
+                case 1: settings.FillMethod = BorderFill.StretchFill; break;
+                case 2: settings.FillMethod = BorderFill.MirrorFill; break;
             } 
 
             // check the slice
@@ -288,9 +288,9 @@ namespace Aneka.Examples.Imaging.Demo
             // fill method            
             switch (settings.FillMethod)
             {
-                case BorderFill.Zero: cbxFillMethod.SelectedIndex = 0; break;
-                case BorderFill.Stretched: cbxFillMethod.SelectedIndex = 1; break;
-                case BorderFill.Mirror: cbxFillMethod.SelectedIndex = 2; break;
+                case BorderFill.ZeroFill: cbxFillMethod.SelectedIndex = 0; break;
+                case BorderFill.StretchFill: cbxFillMethod.SelectedIndex = 1; break;
+                case BorderFill.MirrorFill: cbxFillMethod.SelectedIndex = 2; break;
             }
             
             // slice dimension
