@@ -28,8 +28,8 @@ namespace Aneka.UI.Common
         }
 
         /// <summary>
-        /// tcp://host:port/Aneka, or null when the host and port make no valid Uri. Setting it
-        /// fills the two boxes.
+        /// tcp://host:port/Aneka, or null when the host and port make no valid Uri. Setting a Uri
+        /// fills the two boxes; setting null leaves them as they are.
         /// </summary>
         public Uri ManagerUri
         {
@@ -44,8 +44,10 @@ namespace Aneka.UI.Common
             }
             set
             {
-                tbHost.Text = value == null ? "" : value.Host;
-                tbPort.Text = value == null ? "" : value.Port.ToString();
+                if (value == null)
+                    return;
+                tbHost.Text = value.Host;
+                tbPort.Text = value.Port.ToString();
             }
         }
     }

@@ -7,6 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Aneka.Examples.Imaging.Demo;
 using Aneka.Examples.Imaging.Demo.Properties;
+using Aneka.Security;
+using Aneka.UI.Common;
+using TaskProgressBar;
 using Xunit;
 
 namespace Convolution.Tests
@@ -208,6 +211,41 @@ namespace Convolution.Tests
                 Form about = Assert.IsType<AboutBox>(Assert.Single(ui.Dialogs));
                 Assert.Equal("About Convolution Demo", about.Text);
                 Assert.Equal("Version 1.0.0.0", ((Label)Ui.Get(about, "lbVersion")).Text);
+            }
+        }
+    
+        [Fact]
+        public void AnekaRunAsksForTheGridAndItsTasksShowInTheProgressWindow()
+        {
+            using (Ui ui = new Ui())
+            using (MainForm form = Open(ui))
+            {
+                State(form).Settings.Slice = new Size(16, 16);
+                RunGaussian(form, 2);
+                Ui.Call(form, "tsmiConvolutionHash_Click", null, EventArgs.Empty);
+
+                ui.OnDialog = dialog =>
+                {
+                    Assert.Same(Ui.Get(dialog, "tpAneka"), ((TabControl)Ui.Get(dialog, "tcSettings")).SelectedTab);
+                    ((CheckBox)Ui.Get(dialog, "cbAneka")).Checked = true;
+                    ((ConnectionControl)Ui.Get(dialog, "ctrlConnection")).CredentialControl.UserCredentials = new UserCredentials("user", "");
+                    ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
+                };
+                RunGaussian(form, 0);
+                Ui.Call(form, "tsmiConvolutionHash_Click", null, EventArgs.Empty);
+                Assert.EndsWith("Comparison:OK", ui.Messages.Last());
+
+                // A second run, once the window has been shown, counts from zero again.
+                TaskProgress window = (TaskProgress)Ui.Get(form, "taskProgress");
+                ui.OnDialog = dialog => { };
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.Call(form, "btProgress_Click", null, EventArgs.Empty);
+                    Assert.Same(window, ui.Dialogs.Last());
+                    Assert.Equal("6", window.ListNodes[Environment.MachineName].ListBars["Completed"].label.Text);
+                    RunGaussian(form, 0);
+                }
+                Assert.Single(ui.Dialogs.OfType<SettingsForm>());
             }
         }
     }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Threading;
 using Aneka.Examples.Imaging.Demo;
 using Aneka.Examples.Imaging.Filters;
+using Aneka.Security;
 using TaskProgressBar;
 using Xunit;
 
@@ -18,7 +19,8 @@ namespace Convolution.Tests
     {
         internal class Run
         {
-            public readonly ConvolutionManager Manager = new ConvolutionManager(new TaskProgress());
+            public readonly TaskProgress Window = new TaskProgress();
+            public readonly ConvolutionManager Manager;
             public readonly List<ConvFilterArgs> Inits = new List<ConvFilterArgs>();
             public readonly List<string> Progress = new List<string>();
             public readonly ManualResetEvent Ended = new ManualResetEvent(false);
@@ -27,6 +29,7 @@ namespace Convolution.Tests
 
             public Run()
             {
+                Manager = new ConvolutionManager(Window);
                 Manager.Init += (sender, args) => Inits.Add(args);
                 Manager.SliceFinished += (sender, args) =>
                 {
@@ -38,10 +41,13 @@ namespace Convolution.Tests
                 Manager.Failed += (sender, args) => { Failed = args; Ended.Set(); };
             }
 
-            public Thread Start(ConvolutionMode mode, Bitmap source, Size slice)
+            public Thread Start(ConvolutionMode mode, Bitmap source, Size slice, Uri manager = null)
             {
+                Finished = Failed = null;
                 ConvAppState state = new ConvAppState();
                 state.Settings = new ConvAppSettings();
+                state.Settings.Manager = manager;
+                state.Settings.UserCredentials = new UserCredentials("user", "");
                 state.Settings.Kernel = Images.Gaussian;
                 state.Settings.Norm = 16;
                 state.Settings.Slice = slice;
@@ -130,6 +136,33 @@ namespace Convolution.Tests
             run.Start(ConvolutionMode.Threaded, source, new Size(64, 64)).Join();
             Assert.NotNull(run.Finished);
             Assert.Equal(17, run.Progress.Count);
+        }
+    
+        [Fact]
+        public void AnekaRunGivesTheClassicImageAndCountsEachRunsTasksOnThisNode()
+        {
+            Bitmap source = Images.Random(70, 50);
+            Run run = new Run();
+            for (int i = 0; i < 2; i++)
+            {
+                run.Start(ConvolutionMode.Aneka, source, new Size(16, 16), new Uri("tcp://localhost:9090/Aneka")).Join();
+
+                Images.AssertSame(Classic(source), run.Finished.Result);
+                Assert.Equal(20 * (i + 1), run.Progress.Count);
+                NodeProgress node = run.Window.ListNodes[Environment.MachineName];
+                Assert.Equal("20", node.ListBars["Completed"].label.Text);
+                Assert.Equal("0", node.ListBars["Failed"].label.Text);
+            }
+        }
+
+        [Fact]
+        public void AnekaRunWithoutAManagerFails()
+        {
+            Run run = new Run();
+            run.Start(ConvolutionMode.Aneka, Images.Random(40, 30), new Size(16, 16)).Join();
+
+            Assert.Null(run.Finished);
+            Assert.IsType<ArgumentNullException>(Assert.Single(run.Failed.Errors).Error);
         }
     }
 }

@@ -37,13 +37,11 @@ namespace Convolution.Tests
         /// </summary>
         public Action<Form> OnDialog = form => { };
 
-        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Ui()
         {
-            foreach (Form form in Application.OpenForms)
-                seen.Add(form);
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
         }
@@ -76,9 +74,18 @@ namespace Convolution.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || !form.Modal || seen.Contains(form))
-                    continue;
-                seen.Add(form);
+                lock (answered)
+                    if (!form.Visible || !form.Modal || !answered.Add(form))
+                        continue;
+                // A dialog shown again (the progress window) is answered again.
+                EventHandler forget = null;
+                forget = delegate
+                {
+                    lock (answered)
+                        answered.Remove(form);
+                    form.VisibleChanged -= forget;
+                };
+                form.VisibleChanged += forget;
                 // A dialog may belong to another thread (MainForm shows the slices from one).
                 form.BeginInvoke(new MethodInvoker(() => Answer(form)));
             }
@@ -104,6 +111,8 @@ namespace Convolution.Tests
             }
             lock (Dialogs)
                 Dialogs.Add(form);
+            // Mono keeps the result of the dialog's last showing.
+            form.DialogResult = DialogResult.None;
             OnDialog(form);
             if (form.Visible && form.DialogResult == DialogResult.None)
                 form.DialogResult = DialogResult.Cancel;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
+using System.Windows.Forms;
 
+using Aneka.Entity;
 using Aneka.Examples.Imaging.Filters;
 using TaskProgressBar;
 
@@ -91,6 +93,8 @@ namespace Aneka.Examples.Imaging.Demo
                             "Slices of {0}x{1} leave a last row or column of the {2}x{3} image no wider than half the kernel.",
                             settings.Slice.Width, settings.Slice.Height, source.Width, source.Height));
                     }
+                    if (sliced is AnekaRBConvolutionFilter)
+                        UpdateTaskProgress(taskProgress.clean);
                     result = sliced.Filter(source) as Bitmap;
                     errors = sliced.Errors;
                 }
@@ -145,19 +149,23 @@ namespace Aneka.Examples.Imaging.Demo
 
         protected BaseConvolutionFilter CreateFilter(ConvolutionMode mode, ConvAppSettings settings)
         {
-            BaseConvolutionFilter run;
+            RBConvolutionFilter sliced = null;
             if (mode == ConvolutionMode.Threaded)
             {
                 ThreadedRBConvolutionFilter threaded = new ThreadedRBConvolutionFilter(settings.Slice);
                 // Stop locks on it, and may come before the filter has made its own.
                 threaded.synchFlag = new object();
-                threaded.SliceFinished += OnSliceFinished;
-                run = threaded;
+                sliced = threaded;
             }
-            else
+            else if (mode == ConvolutionMode.Aneka)
             {
-                run = new BaseConvolutionFilter();
+                AnekaRBConvolutionFilter aneka = new AnekaRBConvolutionFilter(settings.Slice, settings.Manager, settings.UserCredentials);
+                aneka.TaskReported += OnTaskReported;
+                sliced = aneka;
             }
+            if (sliced != null)
+                sliced.SliceFinished += OnSliceFinished;
+            BaseConvolutionFilter run = sliced ?? new BaseConvolutionFilter();
             run.Kernel = settings.Kernel;
             run.Norm = settings.Norm;
             run.Offset = settings.Offset;
@@ -181,6 +189,40 @@ namespace Aneka.Examples.Imaging.Demo
             }
             if (Init != null)
                 Init(this, args);
+        }
+
+        /// <summary>
+        /// Counts the task on its node's "Completed" or "Failed" bar, out of the run's slices.
+        /// </summary>
+        private void OnTaskReported(object sender, TaskEventArgs args)
+        {
+            int total;
+            lock (synchFlag)
+            {
+                if (sender != filter)
+                    return;
+                total = maxSlices;
+            }
+            UpdateTaskProgress(delegate
+            {
+                taskProgress.addNode(args.Node);
+                taskProgress.addBarToNode(args.Node, "Completed", Color.Green);
+                taskProgress.addBarToNode(args.Node, "Failed", Color.Red);
+                taskProgress.addBarValue(args.Node, args.Error == null ? "Completed" : "Failed", total);
+            });
+        }
+
+        /// <summary>
+        /// Changes the window on its own thread once it has one; before that, one change at a
+        /// time on the caller's.
+        /// </summary>
+        private void UpdateTaskProgress(MethodInvoker update)
+        {
+            if (taskProgress.IsHandleCreated)
+                taskProgress.Invoke(update);
+            else
+                lock (taskProgress)
+                    update();
         }
 
         private void OnSliceFinished(object sender, RBCWorkerEventArgs args)

@@ -65,7 +65,11 @@ namespace Aneka.Examples.Imaging.Demo
 
         public bool SelectAneka
         {
-            set { this.bSelectAneka = value; }
+            set
+            {
+                this.bSelectAneka = value;
+                this.tcSettings.SelectedTab = this.bSelectAneka ? this.tpAneka : this.tpConvolution;
+            }
         }
 
         #endregion
