@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Aneka.Examples.Imaging.Demo;
 using Aneka.Examples.Imaging.Demo.Properties;
+using Aneka.Examples.Imaging.Filters;
 using Aneka.Security;
 using Aneka.UI.Common;
 using TaskProgressBar;
@@ -246,6 +247,53 @@ namespace Convolution.Tests
                     RunGaussian(form, 0);
                 }
                 Assert.Single(ui.Dialogs.OfType<SettingsForm>());
+            }
+        }
+    
+        [Fact]
+        public void ExitRefusesWhileRunningElseSavesTheSettingsThatTheNextStartShows()
+        {
+            int[,] kernel = { { 1, 2, 3, 4, 5 }, { 6, 7, 8, 9, 10 }, { 11, 12, 13, 14, 15 }, { 16, 17, 18, 19, 20 }, { 21, 22, 23, 24, 25 } };
+            using (Ui ui = new Ui())
+            using (MainForm form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    ((ComboBox)Ui.Get(form, "cbxBitmapConvMode")).SelectedIndex = 1;
+                    ConvAppSettings settings = State(form).Settings;
+                    settings.Kernel = kernel;
+                    settings.FillMethod = BorderFill.MirrorFill;
+                    settings.Slice = new Size(32, 32);
+                    settings.CheckAneka = true;
+                    settings.Manager = new Uri("tcp://localhost:9091/Aneka");
+                    settings.UserCredentials = new UserCredentials("user", "secret");
+
+                    State(form).Running = true;
+                    Ui.Call(form, "tsmiFileExit_Click", null, EventArgs.Empty);
+                    Assert.Contains("Cannot exit while a convolution is running", Assert.Single(ui.Messages));
+                    Assert.False(form.IsDisposed);
+
+                    State(form).Running = false;
+                    Ui.Call(form, "tsmiFileExit_Click", null, EventArgs.Empty);
+                    Assert.True(form.IsDisposed);
+
+                    Settings.Default.Reload();
+                    using (MainForm next = new MainForm())
+                    {
+                        Assert.Equal(1, ((ComboBox)Ui.Get(next, "cbxBitmapConvMode")).SelectedIndex);
+                        Assert.Equal("32 x 32", Text(next, "lbBitmapSliceText"));
+                        ConvAppSettings loaded = State(next).Settings;
+                        Assert.Equal(kernel, loaded.Kernel);
+                        Assert.Equal(BorderFill.MirrorFill, loaded.FillMethod);
+                        Assert.Equal(9091, loaded.Manager.Port);
+                        Assert.Equal("user", ((UserCredentials)loaded.UserCredentials).Username);
+                    }
+                }
+                finally
+                {
+                    Settings.Default.Reset();
+                }
             }
         }
     }

@@ -1078,6 +1078,7 @@ namespace Aneka.Examples.Imaging.Demo
                 }
 
                 settings.FillMethod = state.Settings.FillMethod;
+                settings.SliceDimension = state.Settings.Slice;
                 settings.FilterName = state.Settings.FilterName;
                 settings.KernelDimension = new Size(state.Settings.Kernel.GetLength(0),
                                                     state.Settings.Kernel.GetLength(1));
@@ -1097,6 +1098,7 @@ namespace Aneka.Examples.Imaging.Demo
                 // the catch below.
                 str.Remove(str.Length - 1, 1);
                 settings.KernelData = str.ToString();
+                settings.Save();
 
 
             }
