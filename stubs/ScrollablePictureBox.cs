@@ -7,7 +7,6 @@ namespace PictureBoxCtrl
 {
     public class ScrollablePictureBox : UserControl
     {
-        private readonly PictureBox box = new PictureBox();
         private Image picture;
         private Image noLoadImage;
         private string pictureFile = "";
@@ -15,9 +14,7 @@ namespace PictureBoxCtrl
         public ScrollablePictureBox()
         {
             AutoScroll = true;
-            box.SizeMode = PictureBoxSizeMode.AutoSize;
-            box.Location = new Point(0, 0);
-            Controls.Add(box);
+            DoubleBuffered = true;
         }
 
         public BorderStyle Border
@@ -36,7 +33,7 @@ namespace PictureBoxCtrl
         }
 
         /// <summary>
-        /// The image is shown by reference, so a drawing made into it shows after Refresh.
+        /// Painted from the image itself, so a drawing made into it shows after Refresh.
         /// </summary>
         public Image Picture
         {
@@ -58,10 +55,29 @@ namespace PictureBoxCtrl
             }
         }
 
+        private Image Shown
+        {
+            get { return picture ?? noLoadImage; }
+        }
+
         private void ShowImage()
         {
-            box.Image = picture ?? noLoadImage;
+            AutoScrollMinSize = Shown == null ? Size.Empty : Shown.Size;
             AutoScrollPosition = new Point(0, 0);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Shown != null)
+                e.Graphics.DrawImage(Shown, AutoScrollPosition.X, AutoScrollPosition.Y, Shown.Width, Shown.Height);
+        }
+
+        protected override void OnScroll(ScrollEventArgs se)
+        {
+            base.OnScroll(se);
+            Invalidate();
         }
     }
 }
