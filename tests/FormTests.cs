@@ -125,13 +125,13 @@ namespace Convolution.Tests
             using (Ui ui = new Ui())
             using (MainForm form = Open(ui))
             {
-                bool closeAfterError = true;
+                DialogResult afterError = DialogResult.OK;
                 ui.OnDialog = dialog =>
                 {
                     ((TextBox)Ui.Get(dialog, "tbDimension")).Text = "3x3";
                     ((TextBox)Ui.Get(dialog, "tbElements")).Text = "1,1,1\n1,1,1";
                     ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
-                    closeAfterError = (bool)Ui.Get(dialog, "bCanClose");
+                    afterError = dialog.DialogResult;
 
                     ((TextBox)Ui.Get(dialog, "tbDimension")).Text = "5x5";
                     ((TextBox)Ui.Get(dialog, "tbElements")).Text = string.Join("\n", Enumerable.Repeat("1,2,3,2,1", 5));
@@ -141,7 +141,7 @@ namespace Convolution.Tests
                 Ui.Call(form, "tsmiConvolutionSettings_Click", null, EventArgs.Empty);
 
                 Assert.Contains("The number of rows entered does not fit", Assert.Single(ui.Messages));
-                Assert.False(closeAfterError);
+                Assert.Equal(DialogResult.None, afterError);
                 ConvAppSettings settings = State(form).Settings;
                 Assert.Equal(new[] { 5, 5 }, new[] { settings.Kernel.GetLength(0), settings.Kernel.GetLength(1) });
                 Assert.Equal(45, settings.Norm);

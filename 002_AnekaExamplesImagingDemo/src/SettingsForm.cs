@@ -96,9 +96,10 @@ namespace Aneka.Examples.Imaging.Demo
 
         private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
         {            
-            // btnOk has DialogResult.OK, so its Click handler runs first, and the close it starts
-            // is cancelled here if CheckSettings failed. The flag is then reset so a later close
-            // from the title bar or Cancel goes through.
+            // btnOk's Click handler sets DialogResult.OK only when CheckSettings passed (Mono
+            // raises this event as soon as DialogResult is set, before any Click handler), so a
+            // failed check leaves the dialog open. The flag is then reset so a later close from
+            // the title bar or Cancel goes through.
             e.Cancel = !this.bCanClose;
         
             this.bCanClose = true;
@@ -107,6 +108,8 @@ namespace Aneka.Examples.Imaging.Demo
         private void btnOk_Click(object sender, EventArgs e)
         {
             this.bCanClose = CheckSettings();
+            if (this.bCanClose)
+                this.DialogResult = DialogResult.OK;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -687,7 +690,6 @@ namespace Aneka.Examples.Imaging.Demo
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = DialogResult.OK;
             this.btnOk.Dock = DockStyle.Fill;
             this.btnOk.Location = new Point(145, 418);
             this.btnOk.Name = "btnOk";
