@@ -132,7 +132,7 @@ namespace TaskProgressBar
                 Label barLabel = new Label();
                 barLabel.Text = nameBar;
                 barLabel.Top = positionLine + BAR_HEIGHT * positionBar;
-                barLabel.Size = new Size(60, 13);
+                barLabel.Size = new Size(60, 15);
                 #endregion
 
                 #region barProgressLine
@@ -154,7 +154,7 @@ namespace TaskProgressBar
                 valorLabel.Left = 275;
                 valorLabel.Text = "0";
                 valorLabel.Top = positionLine + BAR_HEIGHT * positionBar;
-                valorLabel.Size = new Size(60, 13);
+                valorLabel.Size = new Size(60, 15);
                 barNew.label = valorLabel;
                 #endregion
 
@@ -181,7 +181,7 @@ namespace TaskProgressBar
                 labelNode.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
                 labelNode.Text = " " + name;
                 labelNode.Top = positionLine;
-                labelNode.Size = new Size(200, 13);
+                labelNode.Size = new Size(200, 15);
                 this.Controls.Add(labelNode);
                 listNodes.Add(name, node);
                 position = position + 1;
