@@ -67,12 +67,12 @@ namespace Aneka.Examples.Imaging.Demo
             ConvAppSettings settings = appState.Settings;
             Bitmap source = appState.OriginalBitmap;
             DateTime start = DateTime.Now;
-            BaseConvolutionFilter run = null;
+            BaseConvolutionFilter run = CreateFilter(appState.ConvMode, settings);
             Bitmap result = null;
             IList<RBCErrorDescriptor> errors = null;
             lock (synchFlag)
             {
-                filter = run = CreateFilter(appState.ConvMode, settings);
+                filter = run;
             }
             try
             {
@@ -108,7 +108,7 @@ namespace Aneka.Examples.Imaging.Demo
 
             lock (synchFlag)
             {
-                // Stop has already reported this run.
+                // Stopped: MainForm has already shown the run as stopped.
                 if (filter != run)
                     return;
                 filter = null;
@@ -121,11 +121,6 @@ namespace Aneka.Examples.Imaging.Demo
             }
             else if (Failed != null)
             {
-                if (errors == null || errors.Count == 0)
-                {
-                    errors = new List<RBCErrorDescriptor>();
-                    errors.Add(new RBCErrorDescriptor() { SliceId = -1, Error = new InvalidOperationException("The run ended without a result.") });
-                }
                 Failed(this, new RBCWorkerEventArgs(0, settings.Kernel, source, errors, start, elapsed, false));
             }
         }
