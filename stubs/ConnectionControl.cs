@@ -1,7 +1,6 @@
 // Stand-in for the grid framework's connection controls (namespace Aneka.UI.Common): host and port
 // of the manager, and a user name and password.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Aneka.Security;
 

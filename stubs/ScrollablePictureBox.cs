@@ -1,5 +1,4 @@
 // Stand-in for the PictureBoxCtrl library: a picture shown at its own size with scroll bars.
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
