@@ -107,9 +107,12 @@ namespace Convolution.Tests
             Assert.Contains("no wider than half the kernel", Assert.Single(run.Failed.Errors).Error.Message);
         }
 
-        [Fact]
-        public void StopDuringASliceReturnsAtOnceEndsTheRunSilentlyAndANewRunWorks()
+        [Theory]
+        [InlineData(ConvolutionMode.Threaded)]
+        [InlineData(ConvolutionMode.Aneka)]
+        public void StopDuringASliceReturnsAtOnceEndsTheRunSilentlyAndANewRunWorks(ConvolutionMode mode)
         {
+            Uri grid = new Uri("tcp://localhost:9090/Aneka");
             Bitmap source = Images.Random(256, 256);
             Run run = new Run();
             long stopMs = -1;
@@ -125,19 +128,21 @@ namespace Convolution.Tests
                 ui.Join(5000);
                 stopMs = watch.ElapsedMilliseconds;
             };
-            run.Start(ConvolutionMode.Threaded, source, new Size(16, 16)).Join(10000);
+            run.Start(mode, source, new Size(16, 16), grid).Join(10000);
 
             Assert.InRange(stopMs, 0, 2000);
             Assert.False(run.Ended.WaitOne(500));
             Assert.False(run.Manager.IsExecuting);
-            Assert.Single(run.Progress);
+            // Of the 256 slices, only those finished before Stop are counted.
+            int stopped = run.Progress.Count;
+            Assert.InRange(stopped, 1, 255);
 
             run.OnSlice = args => { };
-            run.Start(ConvolutionMode.Threaded, source, new Size(64, 64)).Join();
+            run.Start(mode, source, new Size(64, 64), grid).Join();
             Assert.NotNull(run.Finished);
-            Assert.Equal(17, run.Progress.Count);
+            Assert.Equal(stopped + 16, run.Progress.Count);
         }
-    
+
         [Fact]
         public void AnekaRunGivesTheClassicImageAndCountsEachRunsTasksOnThisNode()
         {
