@@ -116,6 +116,7 @@ namespace Convolution.Tests
             Bitmap source = Images.Random(256, 256);
             Run run = new Run();
             long stopMs = -1;
+            ManualResetEvent stopReturned = new ManualResetEvent(false);
             // As in MainForm, the slice handler waits for the window's thread, which is busy
             // stopping: a Stop that waited for the filter's lock would never return.
             run.OnSlice = args =>
@@ -127,8 +128,10 @@ namespace Convolution.Tests
                 ui.Start();
                 ui.Join(5000);
                 stopMs = watch.ElapsedMilliseconds;
+                stopReturned.Set();
             };
             run.Start(mode, source, new Size(16, 16), grid).Join(10000);
+            Assert.True(stopReturned.WaitOne(10000));
 
             Assert.InRange(stopMs, 0, 2000);
             Assert.False(run.Ended.WaitOne(500));
