@@ -8,19 +8,20 @@ namespace Convolution.Tests
     public class FilterTests
     {
         // Slices that leave remainders (70 = 4*16 + 6, 50 = 3*16 + 2) use every edge loop of the
-        // slicer and the joiner's short last column and row.
+        // slicer and the joiner's short last column and row; the wide kernel, its two sides.
         [Theory]
         [InlineData(BorderFill.ZeroFill)]
         [InlineData(BorderFill.MirrorFill)]
         [InlineData(BorderFill.StretchFill)]
         public void SlicedRunJoinsToTheClassicResult(BorderFill fill)
         {
+            foreach (int[,] kernel in new[] { Images.Gaussian, Images.Wide })
             foreach (Size size in new[] { new Size(64, 64), new Size(70, 50) })
             {
                 Bitmap source = Images.Random(size.Width, size.Height);
-                Bitmap classic = (Bitmap)new BaseConvolutionFilter(Images.Gaussian, 16, 0, fill).Filter(source);
+                Bitmap classic = (Bitmap)new BaseConvolutionFilter(kernel, 16, 0, fill).Filter(source);
                 ThreadedRBConvolutionFilter threaded = new ThreadedRBConvolutionFilter(new Size(16, 16));
-                threaded.Kernel = Images.Gaussian;
+                threaded.Kernel = kernel;
                 threaded.Norm = 16;
                 threaded.FillMethod = fill;
                 Images.AssertSame(classic, (Bitmap)threaded.Filter(source));

@@ -11,6 +11,10 @@ namespace Convolution.Tests
     internal static class Images
     {
         public static readonly int[,] Gaussian = { { 1, 2, 1 }, { 2, 4, 2 }, { 1, 2, 1 } };
+        /// <summary>
+        /// 5 wide and 3 high: the kernel is indexed [x, y].
+        /// </summary>
+        public static readonly int[,] Wide = { { 1, 2, 3 }, { 4, 5, 6 }, { 7, 8, 9 }, { 1, 2, 3 }, { 4, 5, 6 } };
 
         /// <summary>
         /// A 24-bit picture of seeded random pixels.

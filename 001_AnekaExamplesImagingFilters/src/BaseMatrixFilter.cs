@@ -107,9 +107,9 @@ namespace Aneka.Examples.Imaging.Filters
 
         protected void ComputeOverLaps()
         {
-            // GetLength(0) is the row count, so the kernel is indexed as [row, column], that is
-            // [y, x].
-            size = new Size(kernel.GetLength(1), kernel.GetLength(0));
+            // GetLength(0) is the width, so the kernel is indexed as [column, row], that is
+            // [x, y].
+            size = new Size(kernel.GetLength(0), kernel.GetLength(1));
             if (size.Height * size.Width > 0)
             {
                 // For even sizes the left and top side take the extra pixel: width 4 gives left 2
@@ -125,7 +125,7 @@ namespace Aneka.Examples.Imaging.Filters
                 {
                     for (int j = 0; j < size.Height; j++)
                     {
-                        norm += Math.Abs(kernel[j, i]);
+                        norm += Math.Abs(kernel[i, j]);
                     }
                 }
                 // A kernel whose weights are all zero would otherwise give a zero divisor.
