@@ -120,7 +120,7 @@ namespace Convolution.Tests
         }
 
         [Fact]
-        public void SettingsListRowErrorsThenApplyAValidKernel()
+        public void SettingsListRowErrorsThenApplyAKernelThatTheyShowAgain()
         {
             using (Ui ui = new Ui())
             using (MainForm form = Open(ui))
@@ -133,8 +133,8 @@ namespace Convolution.Tests
                     ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
                     afterError = dialog.DialogResult;
 
-                    ((TextBox)Ui.Get(dialog, "tbDimension")).Text = "5x5";
-                    ((TextBox)Ui.Get(dialog, "tbElements")).Text = string.Join("\n", Enumerable.Repeat("1,2,3,2,1", 5));
+                    ((TextBox)Ui.Get(dialog, "tbDimension")).Text = "5x3";
+                    ((TextBox)Ui.Get(dialog, "tbElements")).Text = string.Join("\n", Enumerable.Repeat("1,2,3,2,1", 3));
                     ((TextBox)Ui.Get(dialog, "tbSliceDimension")).Text = "32x16";
                     ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
                 };
@@ -143,9 +143,21 @@ namespace Convolution.Tests
                 Assert.Contains("The number of rows entered does not fit", Assert.Single(ui.Messages));
                 Assert.Equal(DialogResult.None, afterError);
                 ConvAppSettings settings = State(form).Settings;
-                Assert.Equal(new[] { 5, 5 }, new[] { settings.Kernel.GetLength(0), settings.Kernel.GetLength(1) });
-                Assert.Equal(45, settings.Norm);
+                Assert.Equal(new[] { 5, 3 }, new[] { settings.Kernel.GetLength(0), settings.Kernel.GetLength(1) });
+                Assert.Equal(27, settings.Norm);
                 Assert.Equal(new Size(32, 16), settings.Slice);
+
+                // Opened again, the dialog shows the same kernel and takes it back unchanged.
+                string shown = null;
+                ui.OnDialog = dialog =>
+                {
+                    shown = ((TextBox)Ui.Get(dialog, "tbDimension")).Text;
+                    ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
+                };
+                Ui.Call(form, "tsmiConvolutionSettings_Click", null, EventArgs.Empty);
+                Assert.Equal("5x3", shown);
+                Assert.Single(ui.Messages);
+                Assert.Equal(settings.Kernel, State(form).Settings.Kernel);
             }
         }
 

@@ -269,7 +269,8 @@ namespace Aneka.Examples.Imaging.Demo
             // read for every line.
             int rows = settings.Kernel.GetLength(0);
             int cols = settings.Kernel.GetLength(1);
-            tbDimension.Text = String.Format("{0}x{1}", cols, rows);
+            // The width, GetLength(0), is the count of elements in a line and is written first.
+            tbDimension.Text = String.Format("{0}x{1}", rows, cols);
 
             // show kernel elements
             StringBuilder line = new StringBuilder();
