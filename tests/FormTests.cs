@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -158,6 +159,19 @@ namespace Convolution.Tests
                 Assert.Equal("5x3", shown);
                 Assert.Single(ui.Messages);
                 Assert.Equal(settings.Kernel, State(form).Settings.Kernel);
+
+                // After a failed OK, the first Cancel closes the dialog.
+                List<bool> closings = new List<bool>();
+                ui.OnDialog = dialog =>
+                {
+                    ((TextBox)Ui.Get(dialog, "tbElements")).Text = "1";
+                    ((Button)Ui.Get(dialog, "btnOk")).PerformClick();
+                    dialog.FormClosing += (sender, e) => closings.Add(e.Cancel);
+                    ((Button)Ui.Get(dialog, "btnCancel")).PerformClick();
+                };
+                Ui.Call(form, "tsmiConvolutionSettings_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { false }, closings);
+                Assert.Equal(2, ui.Messages.Count);
             }
         }
 

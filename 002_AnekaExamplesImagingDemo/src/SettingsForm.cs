@@ -98,8 +98,8 @@ namespace Aneka.Examples.Imaging.Demo
         {            
             // btnOk's Click handler sets DialogResult.OK only when CheckSettings passed (Mono
             // raises this event as soon as DialogResult is set, before any Click handler), so a
-            // failed check leaves the dialog open. The flag is then reset so a later close from
-            // the title bar or Cancel goes through.
+            // failed check starts no close and leaves the flag set: a later close from the title
+            // bar or Cancel goes through.
             e.Cancel = !this.bCanClose;
         
             this.bCanClose = true;
@@ -107,8 +107,7 @@ namespace Aneka.Examples.Imaging.Demo
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            this.bCanClose = CheckSettings();
-            if (this.bCanClose)
+            if (CheckSettings())
                 this.DialogResult = DialogResult.OK;
         }
 
