@@ -77,7 +77,6 @@ namespace Aneka.Examples.Imaging.Demo
         #region Helper Data Members
 
         protected Regex dimRegex = new Regex(@"[0-9]+x[0-9]+|[0-9]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
-        protected bool bCanClose = true;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -94,26 +93,13 @@ namespace Aneka.Examples.Imaging.Demo
 
         #region Event Handlers
 
-        private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
-        {            
-            // btnOk's Click handler sets DialogResult.OK only when CheckSettings passed (Mono
-            // raises this event as soon as DialogResult is set, before any Click handler), so a
-            // failed check starts no close and leaves the flag set: a later close from the title
-            // bar or Cancel goes through.
-            e.Cancel = !this.bCanClose;
-        
-            this.bCanClose = true;
-        }
-
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // DialogResult.OK is set only when CheckSettings passed, so a failed check starts no
+            // close and the dialog stays open (Mono raises FormClosing as soon as a button's
+            // DialogResult is set, before its Click handler runs).
             if (CheckSettings())
                 this.DialogResult = DialogResult.OK;
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.bCanClose = true;
         }
 
         #endregion
@@ -709,7 +695,6 @@ namespace Aneka.Examples.Imaging.Demo
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "&Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
             // SettingsForm
             // 
@@ -720,7 +705,6 @@ namespace Aneka.Examples.Imaging.Demo
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Name = "SettingsForm";
             this.Text = "  Edit Settings";
-            this.FormClosing += new FormClosingEventHandler(this.SettingsForm_FormClosing);
             this.tlpMain.ResumeLayout(false);
             this.tcSettings.ResumeLayout(false);
             this.tpConvolution.ResumeLayout(false);
