@@ -65,11 +65,7 @@ namespace Aneka.Examples.Imaging.Filters
             lock (synchFlag)
             {
                 results[task.Id] = args.Result;
-                if (args.ElapsedTime < minElapsedTime)
-                    minElapsedTime = args.ElapsedTime;
-                if (args.ElapsedTime > maxElapsedTime)
-                    maxElapsedTime = args.ElapsedTime;
-                avgElapsedTime = avgElapsedTime.Add(args.ElapsedTime);
+                AddElapsedTime(args.ElapsedTime);
             }
             if (TaskReported != null)
                 TaskReported(this, e);

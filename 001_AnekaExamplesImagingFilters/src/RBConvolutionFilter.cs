@@ -87,6 +87,19 @@ namespace Aneka.Examples.Imaging.Filters
                 SliceFinished(this, args);
         }
 
+        /// <summary>
+        /// Takes one tile's time into the min and max and the running total, which becomes the
+        /// mean only once all tiles have reported. Callers hold their own lock.
+        /// </summary>
+        protected void AddElapsedTime(TimeSpan elapsed)
+        {
+            if (elapsed < minElapsedTime)
+                minElapsedTime = elapsed;
+            if (elapsed > maxElapsedTime)
+                maxElapsedTime = elapsed;
+            avgElapsedTime = avgElapsedTime.Add(elapsed);
+        }
+
         public IList<RBCErrorDescriptor> Errors
         {
             get { return errors; }

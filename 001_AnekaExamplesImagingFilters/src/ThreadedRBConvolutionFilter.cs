@@ -69,13 +69,7 @@ namespace Aneka.Examples.Imaging.Filters
                 results[args.Id] = args.Result;
                 workersLeft--;
 
-                if (args.ElapsedTime < minElapsedTime)
-                    minElapsedTime = args.ElapsedTime;
-                if (args.ElapsedTime > maxElapsedTime)
-                    maxElapsedTime = args.ElapsedTime;
-                // Holds the running total here; it becomes the mean only once all tiles have
-                // reported.
-                avgElapsedTime = avgElapsedTime.Add(args.ElapsedTime);
+                AddElapsedTime(args.ElapsedTime);
 
                 SignalFinished(args);
 
