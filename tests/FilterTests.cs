@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using Aneka.Examples.Imaging;
 using Aneka.Examples.Imaging.Filters;
 using Xunit;
 
@@ -8,14 +9,15 @@ namespace Convolution.Tests
     public class FilterTests
     {
         // Slices that leave remainders (70 = 4*16 + 6, 50 = 3*16 + 2) use every edge loop of the
-        // slicer and the joiner's short last column and row; the wide kernel, its two sides.
+        // slicer and the joiner's short last column and row; the wide kernel, its two sides; the
+        // even one, sides of two sizes; the one-high one, edge slices with no overlap.
         [Theory]
         [InlineData(BorderFill.ZeroFill)]
         [InlineData(BorderFill.MirrorFill)]
         [InlineData(BorderFill.StretchFill)]
         public void SlicedRunJoinsToTheClassicResult(BorderFill fill)
         {
-            foreach (int[,] kernel in new[] { Images.Gaussian, Images.Wide })
+            foreach (int[,] kernel in new[] { Images.Gaussian, Images.Wide, Images.EvenSized, Images.OneHigh })
             foreach (Size size in new[] { new Size(64, 64), new Size(70, 50) })
             {
                 Bitmap source = Images.Random(size.Width, size.Height);
@@ -25,6 +27,44 @@ namespace Convolution.Tests
                 threaded.Norm = 16;
                 threaded.FillMethod = fill;
                 Images.AssertSame(classic, (Bitmap)threaded.Filter(source));
+            }
+        }
+
+        private class PlainSlicer : ConvolutionSlicer
+        {
+            public PlainSlicer(Size kernel) : base(kernel) { }
+        }
+
+        [Fact]
+        public void PixelBySlicingCutsTheSameTilesAsTheDrawingSlicer()
+        {
+            foreach (int[,] kernel in new[] { Images.Gaussian, Images.EvenSized })
+            foreach (Size size in new[] { new Size(64, 64), new Size(70, 50) })
+            {
+                Size kernelSize = new Size(kernel.GetLength(0), kernel.GetLength(1));
+                Bitmap source = Images.Random(size.Width, size.Height);
+                Bitmap[] drawn = ConvToolsFactory.CreateFactory(0).CreateSlicer(kernelSize, BorderFill.ZeroFill).Slice(source, new Size(16, 16));
+                Bitmap[] copied = new PlainSlicer(kernelSize).Slice(source, new Size(16, 16));
+                Assert.Equal(drawn.Length, copied.Length);
+                for (int i = 0; i < drawn.Length; i++)
+                    Images.AssertSame(drawn[i], copied[i]);
+            }
+        }
+
+        [Fact]
+        public void ImageSlicerCopiesEachTileWithShortLastColumnAndRow()
+        {
+            Bitmap source = Images.Random(70, 50);
+            Bitmap[] slices = new ImageSlicer().Slice(source, 16);
+
+            Assert.Equal(20, slices.Length);
+            for (int i = 0; i < slices.Length; i++)
+            {
+                Rectangle tile = Rectangle.Intersect(new Rectangle(i % 5 * 16, i / 5 * 16, 16, 16), new Rectangle(Point.Empty, source.Size));
+                Assert.Equal(tile.Size, slices[i].Size);
+                for (int y = 0; y < tile.Height; y++)
+                    for (int x = 0; x < tile.Width; x++)
+                        Assert.Equal(source.GetPixel(tile.X + x, tile.Y + y), slices[i].GetPixel(x, y));
             }
         }
 

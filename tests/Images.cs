@@ -15,6 +15,11 @@ namespace Convolution.Tests
         /// 5 wide and 3 high: the kernel is indexed [x, y].
         /// </summary>
         public static readonly int[,] Wide = { { 1, 2, 3 }, { 4, 5, 6 }, { 7, 8, 9 }, { 1, 2, 3 }, { 4, 5, 6 } };
+        /// <summary>
+        /// 4 wide and 2 high: its left and top side take the extra pixel.
+        /// </summary>
+        public static readonly int[,] EvenSized = { { 1, 2 }, { 3, 4 }, { 5, 6 }, { 7, 8 } };
+        public static readonly int[,] OneHigh = { { 1 }, { 2 }, { 1 } };
 
         /// <summary>
         /// A 24-bit picture of seeded random pixels.

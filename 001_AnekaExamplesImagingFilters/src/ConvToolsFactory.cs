@@ -86,10 +86,11 @@ namespace Aneka.Examples.Imaging.Filters
                 }
                 this.kernel = value;
 
-                // set the over lapping pixels
-                topOverlap = (kernel.Height - 1)/2;
+                // set the over lapping pixels as the filter reads them: for an even size the left
+                // and top side take the extra pixel
+                topOverlap = kernel.Height/2;
                 bottomOverlap = kernel.Height - 1 - topOverlap;
-                leftOverlap = (kernel.Width - 1)/2;
+                leftOverlap = kernel.Width/2;
                 rightOverlap = kernel.Width - 1 - leftOverlap;
             }
         }
@@ -103,8 +104,7 @@ namespace Aneka.Examples.Imaging.Filters
             set
             {
                 this.fillMethod = value;
-                // Any other BorderFill value leaves the previous strategy in place, which is null
-                // when set from the constructor.
+                // Any other BorderFill value leaves the previous strategy in place.
                 switch (value)
                 {
                     case BorderFill.ZeroFill:
@@ -134,9 +134,7 @@ namespace Aneka.Examples.Imaging.Filters
         public ConvolutionSlicer(Size kernel)
         {
             this.Kernel = kernel;
-            // This constructor sets the field directly, so no fill strategy object is created and
-            // strategy stays null until FillMethod is assigned.
-            this.fillMethod = BorderFill.ZeroFill;
+            this.FillMethod = BorderFill.ZeroFill;
         }
 
         public ConvolutionSlicer(Size kernel, BorderFill fillMethod)
@@ -260,13 +258,15 @@ namespace Aneka.Examples.Imaging.Filters
             //save the slice
             slices[0] = sliceBitmap;
 
+            // The middle left slices take the full extended height, from topOverlap rows above.
+            destRect.Height = rect.Height;
             for (int i = 1; i < bottomMostPos; i++)
             {
                 sliceBitmap = new Bitmap(slice.Width + leftOverlap + rightOverlap,
                                          slice.Height + topOverlap + bottomOverlap,
                                          source.PixelFormat);
 
-                destRect.Y = i*slice.Height;
+                destRect.Y = i*slice.Height - topOverlap;
                 //copy the bytes into the new bitmap
                 for (int j = 0; j < destRect.Height; j++)
                     for (int k = 0; k < destRect.Width; k++)
@@ -283,14 +283,15 @@ namespace Aneka.Examples.Imaging.Filters
             //extra bottom left bitmap
             destRect.Y = slice.Height*bottomMostPos - topOverlap;
             // adjust for edge bitmaps
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 rect.Height = topOverlap + rHSlices + bottomOverlap;
-                destRect.Height = bottomOverlap + rHSlices;
+                destRect.Height = topOverlap + rHSlices;
             }
             else
             {
                 rect.Height = topOverlap + slice.Height + bottomOverlap;
+                destRect.Height = topOverlap + slice.Height;
             }
 
 
@@ -320,7 +321,7 @@ namespace Aneka.Examples.Imaging.Filters
             {
                 sliceBitmap = new Bitmap(rect.Width, rect.Height, source.PixelFormat);
 
-                destRect.X = i*slice.Width;
+                destRect.X = i*slice.Width - leftOverlap;
                 //copy the bytes into the new bitmap
                 for (int j = 0; j < destRect.Height; j++)
                     for (int k = 0; k < destRect.Width; k++)
@@ -341,22 +342,22 @@ namespace Aneka.Examples.Imaging.Filters
             destRect.Y = slice.Height*bottomMostPos - topOverlap;
             destRect.X = slice.Width;
 
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 rect.Height = topOverlap + rHSlices + bottomOverlap;
-                destRect.Height = bottomOverlap + rHSlices;
+                destRect.Height = topOverlap + rHSlices;
             }
             else
             {
                 rect.Height = topOverlap + slice.Height + bottomOverlap;
-                destRect.Height = bottomOverlap + slice.Height;
+                destRect.Height = topOverlap + slice.Height;
             }
 
             for (int i = 1; i < rightMostPos; i++)
             {
                 sliceBitmap = new Bitmap(rect.Width, rect.Height, source.PixelFormat);
 
-                destRect.X = i*slice.Width;
+                destRect.X = i*slice.Width - leftOverlap;
                 //copy the bytes into the new bitmap
                 for (int j = 0; j < destRect.Height; j++)
                     for (int k = 0; k < destRect.Width; k++)
@@ -373,7 +374,7 @@ namespace Aneka.Examples.Imaging.Filters
             destRect.X = slice.Width*rightMostPos - leftOverlap;
             destRect.Y = 0;
             destRect.Height = slice.Height + bottomOverlap;
-            if (rWSlices >= rightOverlap)
+            if (rWSlices > rightOverlap)
             {
                 destRect.Width = rWSlices + leftOverlap;
             }
@@ -405,7 +406,7 @@ namespace Aneka.Examples.Imaging.Filters
             {
                 sliceBitmap = new Bitmap(rect.Width, rect.Height, source.PixelFormat);
 
-                destRect.Y = i*slice.Height;
+                destRect.Y = i*slice.Height - topOverlap;
                 //copy the bytes into the new bitmap
                 for (int j = 0; j < destRect.Height; j++)
                     for (int k = 0; k < destRect.Width; k++)
@@ -423,15 +424,15 @@ namespace Aneka.Examples.Imaging.Filters
             destRect.Y = slice.Height*bottomMostPos - topOverlap;
             destRect.X = slice.Width*rightMostPos - leftOverlap;
 
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 rect.Height = topOverlap + rHSlices + bottomOverlap;
-                destRect.Height = bottomOverlap + rHSlices;
+                destRect.Height = topOverlap + rHSlices;
             }
             else
             {
                 rect.Height = topOverlap + slice.Height + bottomOverlap;
-                destRect.Height = bottomOverlap + slice.Height;
+                destRect.Height = topOverlap + slice.Height;
             }
 
             sliceBitmap = new Bitmap(rect.Width, rect.Height, source.PixelFormat);
@@ -659,7 +660,7 @@ namespace Aneka.Examples.Imaging.Filters
 
 
             eSource.Y = slice.Height*bottomMostPos - topOverlap;
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 eSource.Height = topOverlap + rHSlices;
             }
@@ -696,7 +697,7 @@ namespace Aneka.Examples.Imaging.Filters
             {
                 // Top-edge slices are drawn topOverlap down, leaving the top rows for
                 // FillTopBorder.
-                Bitmap col = new Bitmap(dest.Width, dest.Height + bottomOverlap, source.PixelFormat);
+                Bitmap col = new Bitmap(dest.Width, topOverlap + dest.Height, source.PixelFormat);
                 eSource.X = i*slice.Width - leftOverlap;
                 g = Graphics.FromImage(col);
                 g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
@@ -712,7 +713,7 @@ namespace Aneka.Examples.Imaging.Filters
             eSource.X = slice.Width;
 
 
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 eSource.Height = topOverlap + rHSlices;
             }
@@ -744,7 +745,7 @@ namespace Aneka.Examples.Imaging.Filters
             eSource.X = slice.Width*rightMostPos - leftOverlap;
             eSource.Y = 0;
             eSource.Height = extendedHeight - topOverlap;
-            if (rWSlices >= rightOverlap)
+            if (rWSlices > rightOverlap)
             {
                 eSource.Width = rWSlices + leftOverlap;
             }
@@ -758,7 +759,7 @@ namespace Aneka.Examples.Imaging.Filters
             dest.X = 0;
             dest.Y = topOverlap;
 
-            Bitmap leftCol = new Bitmap(dest.Width + rightOverlap, dest.Height + bottomOverlap, source.PixelFormat);
+            Bitmap leftCol = new Bitmap(dest.Width + rightOverlap, topOverlap + dest.Height, source.PixelFormat);
             g = Graphics.FromImage(leftCol);
             g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
             g.Dispose();
@@ -784,7 +785,7 @@ namespace Aneka.Examples.Imaging.Filters
             eSource.Y = slice.Height*bottomMostPos - topOverlap;
             eSource.X = slice.Width*rightMostPos - leftOverlap;
 
-            if (rHSlices >= bottomOverlap)
+            if (rHSlices > bottomOverlap)
             {
                 eSource.Height = topOverlap + rHSlices;
             }

@@ -43,18 +43,8 @@ namespace Aneka.Examples.Imaging
                     rect.Width = slice.Width;
                     rect.Height = slice.Height;
 
-                    //copying the slice
-                    BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, source.PixelFormat);
-
-                    // The slice bitmap is built over the locked source memory through Scan0 and
-                    // the source stride, so each row step follows the source's full row width.
-                    Bitmap sliceBitmap = new Bitmap(slice.Width, slice.Height,
-                                                    data.Stride,
-                                                    source.PixelFormat,
-                                                    data.Scan0);
-                    // The slice was built over Scan0 of a lock that ends here, so it keeps no
-                    // separate copy of the pixel rows.
-                    source.UnlockBits(data);
+                    //copying the slice into a bitmap of its own
+                    Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
                     slices[h*vLenght + w] = sliceBitmap;
@@ -70,17 +60,8 @@ namespace Aneka.Examples.Imaging
                     rect.Width = rWSlices;
                     rect.Height = slice.Height;
 
-                    //copying the slice
-                    BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, source.PixelFormat);
-
-                    // The bitmap is still slice.Width wide although only rWSlices columns were
-                    // locked; the remaining columns per row come from memory past the locked
-                    // rectangle.
-                    Bitmap sliceBitmap = new Bitmap(slice.Width, slice.Height,
-                                                    data.Stride,
-                                                    source.PixelFormat,
-                                                    data.Scan0);
-                    source.UnlockBits(data);
+                    //copying the slice, only rWSlices columns wide
+                    Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
                     slices[h*vLenght + wSlices] = sliceBitmap;
@@ -96,14 +77,8 @@ namespace Aneka.Examples.Imaging
                     rect.Width = slice.Width;
                     rect.Height = rHSlices;
 
-                    //copying the slice
-                    BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, source.PixelFormat);
-
-                    Bitmap sliceBitmap = new Bitmap(slice.Width, slice.Height,
-                                                    data.Stride,
-                                                    source.PixelFormat,
-                                                    data.Scan0);
-                    source.UnlockBits(data);
+                    //copying the slice, only rHSlices rows high
+                    Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
                     slices[hSlices*vLenght + w] = sliceBitmap;
@@ -116,16 +91,10 @@ namespace Aneka.Examples.Imaging
                     rect.Width = rWSlices;
                     rect.Height = rHSlices;
 
-                    //copying the slice
-                    BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, source.PixelFormat);
-
+                    //copying the slice, rWSlices by rHSlices
                     // The corner slot is always the last array entry because it is the
                     // bottom-right cell of the row-major grid.
-                    Bitmap sliceBitmap = new Bitmap(slice.Width, slice.Height,
-                                                    data.Stride,
-                                                    source.PixelFormat,
-                                                    data.Scan0);
-                    source.UnlockBits(data);
+                    Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
                     slices[count - 1] = sliceBitmap;
