@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using Aneka.Examples.Imaging;
 using Aneka.Examples.Imaging.Filters;
@@ -66,6 +67,22 @@ namespace Convolution.Tests
                     for (int x = 0; x < tile.Width; x++)
                         Assert.Equal(source.GetPixel(tile.X + x, tile.Y + y), slices[i].GetPixel(x, y));
             }
+        }
+
+        [Fact]
+        public void SumsOutsideTheByteRangeAreClamped()
+        {
+            Bitmap white = new Bitmap(8, 8, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(white))
+                g.Clear(Color.White);
+            int[,] triple = { { 0, 0, 0 }, { 0, 3, 0 }, { 0, 0, 0 } };
+            int[,] negative = { { 0, 0, 0 }, { 0, -1, 0 }, { 0, 0, 0 } };
+
+            Bitmap brighter = (Bitmap)new BaseConvolutionFilter(triple, 1, 0, BorderFill.MirrorFill).Filter(white);
+            Bitmap darker = (Bitmap)new BaseConvolutionFilter(negative, 1, 0, BorderFill.MirrorFill).Filter(white);
+
+            Assert.Equal(Color.White.ToArgb(), brighter.GetPixel(4, 4).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), darker.GetPixel(4, 4).ToArgb());
         }
 
         [Fact]

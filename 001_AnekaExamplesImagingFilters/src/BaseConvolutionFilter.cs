@@ -96,7 +96,11 @@ namespace Aneka.Examples.Imaging.Filters
             this.factory = ConvToolsFactory.CreateFactory(sourseBitmap.PixelFormat);
             // The factory must be created before DoBitmapConvolution, which uses it to build the
             // inner filter.
-            return DoBitmapConvolution(sourseBitmap);
+            Bitmap result = DoBitmapConvolution(sourseBitmap);
+            // A copy made here from an image that is not a Bitmap is released once filtered.
+            if (sourseBitmap != source)
+                sourseBitmap.Dispose();
+            return result;
         }
 
         #endregion
@@ -113,14 +117,13 @@ namespace Aneka.Examples.Imaging.Filters
                 this.Init(this, new ConvFilterArgs(this.fillMethod));
 
             // Init is raised before loading, so handlers see the fill method but not the bitmap.
-            Bitmap bmp = new Bitmap(srcImagePath);
-            this.factory = ConvToolsFactory.CreateFactory(bmp.PixelFormat);
-            Bitmap target = this.DoBitmapConvolution(bmp);
-            // Both bitmaps are disposed only after Save succeeds; an exception in convolution or
-            // saving leaves them undisposed.
-            target.Save(destImagePath);
-            bmp.Dispose();
-            target.Dispose();
+            // Both bitmaps are disposed even when convolution or saving throws.
+            using (Bitmap bmp = new Bitmap(srcImagePath))
+            {
+                this.factory = ConvToolsFactory.CreateFactory(bmp.PixelFormat);
+                using (Bitmap target = this.DoBitmapConvolution(bmp))
+                    target.Save(destImagePath);
+            }
         }
 
         /// <summary>

@@ -98,9 +98,9 @@ namespace Aneka.Examples.Imaging.Filters
  
         public virtual void Filter(string srcImagePath, string destImagePath)
         {
-            Image source = Image.FromFile(srcImagePath);
-            Image dest = Filter(source);
-            dest.Save(destImagePath);
+            using (Image source = Image.FromFile(srcImagePath))
+            using (Image dest = Filter(source))
+                dest.Save(destImagePath);
         }
 
         #endregion

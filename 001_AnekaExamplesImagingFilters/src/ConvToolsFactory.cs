@@ -892,8 +892,7 @@ namespace Aneka.Examples.Imaging.Filters
     public class DefaultConvFilter : BaseConvolutionFilter
     {
         /// <summary>
-        /// Set by Stop and never cleared, so a stopped instance returns a partial result on every
-        /// later call.
+        /// Set by Stop and cleared when the next filtering starts.
         /// </summary>
         private bool bStop;
         protected FilterDelegate filter;
@@ -951,7 +950,7 @@ namespace Aneka.Examples.Imaging.Filters
         /// <param name="fillMethod">The fill sstrategy to be used in transformation</param>
 
         public DefaultConvFilter(int[,] kernel, int norm, int offset, BorderFill fillMethod)
-            : base(kernel, norm, offset)
+            : base(kernel, norm, offset, fillMethod)
         {
             bIsSliceFilter = false;
             this.extender = new DefaultConvExtender(kernel, fillMethod);
@@ -961,6 +960,7 @@ namespace Aneka.Examples.Imaging.Filters
 
         public override Image Filter(Image source)
         {
+            bStop = false;
             return filter(source);
         }
 
@@ -972,10 +972,10 @@ namespace Aneka.Examples.Imaging.Filters
         protected virtual Image MainFilter(Image source)
         {
             // first extend the image
-            Image extendedImage = this.extender.Filter(source);
-            // After padding, the image is filtered exactly like a slice, so output size equals the
-            // unpadded input.
-            return SliceFilter(extendedImage);
+            using (Image extendedImage = this.extender.Filter(source))
+                // After padding, the image is filtered exactly like a slice, so output size equals
+                // the unpadded input.
+                return SliceFilter(extendedImage);
         }
 
         /// <summary>
@@ -1033,12 +1033,11 @@ namespace Aneka.Examples.Imaging.Filters
                             fB += (sourceColor.G)*val;
                             fB2 += (sourceColor.B)*val;
                         }
-                    // The casts to byte are unchecked, so weighted sums outside 0..255 wrap rather
-                    // than clamp.
-                    byte byteA = (byte) (fR/norm + offset);
-                    byte byteR = (byte) (fB2/norm + offset);
-                    byte byteG = (byte) (fG/norm + offset);
-                    byte byteB = (byte) (fB/norm + offset);
+                    // Weighted sums outside 0..255 are clamped to the nearest end.
+                    byte byteA = (byte) Math.Max(0, Math.Min(255, fR/norm + offset));
+                    byte byteR = (byte) Math.Max(0, Math.Min(255, fB2/norm + offset));
+                    byte byteG = (byte) Math.Max(0, Math.Min(255, fG/norm + offset));
+                    byte byteB = (byte) Math.Max(0, Math.Min(255, fB/norm + offset));
 
                     // Arguments are passed as (A, R, G, B) in the order FromArgb expects,
                     // reassembled from the mismatched accumulators.
