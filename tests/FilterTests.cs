@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -83,6 +84,37 @@ namespace Convolution.Tests
 
             Assert.Equal(Color.White.ToArgb(), brighter.GetPixel(4, 4).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), darker.GetPixel(4, 4).ToArgb());
+        }
+
+        [Fact]
+        public void ThreadedFilterStoppedWhileIdleStillFiltersItsNextRuns()
+        {
+            Bitmap source = Images.Random(64, 64);
+            Bitmap classic = (Bitmap)new BaseConvolutionFilter(Images.Gaussian, 16, 0, BorderFill.ZeroFill).Filter(source);
+            ThreadedRBConvolutionFilter threaded = new ThreadedRBConvolutionFilter(new Size(16, 16));
+            threaded.Kernel = Images.Gaussian;
+
+            threaded.Stop();
+            Images.AssertSame(classic, (Bitmap)threaded.Filter(source));
+            threaded.Stop();
+            Images.AssertSame(classic, (Bitmap)threaded.Filter(source));
+        }
+
+        [Fact]
+        public void AWorkerWhoseFilterThrowsReportsTheErrorAndIsNoLongerBusy()
+        {
+            IConvolutionFilter filter = ConvToolsFactory.CreateFactory(0).CreateSliceFilter(Images.Gaussian, 16, 0);
+            AsyncRBConvolutionWorker worker = new AsyncRBConvolutionWorker(filter, 7) { Source = new Bitmap(2, 2) };
+            RBCWorkerEventArgs finished = null;
+            worker.Finished += (sender, args) => finished = args;
+
+            worker.ExecuteCallBack(null);
+
+            Assert.False(worker.IsExecuting);
+            Assert.Null(finished.Result);
+            RBCErrorDescriptor error = Assert.Single(finished.Errors);
+            Assert.Equal(7, error.SliceId);
+            Assert.IsType<ArgumentException>(error.Error);
         }
 
         [Fact]

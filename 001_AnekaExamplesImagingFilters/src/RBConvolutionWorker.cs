@@ -105,12 +105,17 @@ namespace Aneka.Examples.Imaging.Filters
         {
             startTime = DateTime.Now;
             bExecuting = true;
-            // The result is null whenever the filter returns something other than a Bitmap.
-            result = filter.Filter(source) as Bitmap;
-            // If Filter throws, this line is skipped: bExecuting stays true and elapsedTime keeps
-            // its old value.
-            bExecuting = false;
-            elapsedTime = DateTime.Now.Subtract(startTime);
+            try
+            {
+                // The result is null whenever the filter returns something other than a Bitmap.
+                result = filter.Filter(source) as Bitmap;
+            }
+            finally
+            {
+                // Also when Filter throws: the worker is no longer busy and the time is taken.
+                bExecuting = false;
+                elapsedTime = DateTime.Now.Subtract(startTime);
+            }
 
         }
 
@@ -275,10 +280,20 @@ namespace Aneka.Examples.Imaging.Filters
         /// </summary>
         public void ExecuteCallBack(object state)
         {
-            this.Execute();
-            // Finished is raised only when Execute returns normally; an exception from the filter
-            // propagates without an event.
-            if (Finished != null)
+            // An exception from the filter must not escape on the thread pool, where it would end
+            // the process: Finished is raised with it as the slice's error instead.
+            Exception error = null;
+            try
+            {
+                this.Execute();
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            // Read once, as Stop may detach the handler meanwhile.
+            RBCWorkerEventHandler finished = Finished;
+            if (finished != null)
             {
                 // The stopped flag passed here is this class's own, which is true even when Stop
                 // was called before the run began.
@@ -291,7 +306,9 @@ namespace Aneka.Examples.Imaging.Filters
                         this.elapsedTime,
                         this.bStopped
                     );
-                Finished(this, args);
+                if (error != null)
+                    args.Errors.Add(new RBCErrorDescriptor() { SliceId = this.id, Error = error, Slice = source as Bitmap });
+                finished(this, args);
             }
         }
 

@@ -14,7 +14,7 @@ namespace Aneka.Examples.Imaging.Filters
         protected List<AsyncRBConvolutionWorker> workers;
         protected AutoResetEvent finishEvent = new AutoResetEvent(false);
 
-        public object synchFlag;
+        public object synchFlag = new object();
 
         protected Bitmap[] results;
         protected int workersLeft = 0;
@@ -32,6 +32,9 @@ namespace Aneka.Examples.Imaging.Filters
         {
             workersLeft = slices.Length;
             results = new Bitmap[slices.Length];
+            // A signal or a stop left from an earlier run of this filter must not end this one.
+            finishEvent.Reset();
+            bStopped = false;
             if (synchFlag == null)
                 synchFlag = new object();
             workers = new List<AsyncRBConvolutionWorker>(slices.Length);
@@ -68,6 +71,12 @@ namespace Aneka.Examples.Imaging.Filters
                 // Results are indexed by worker Id, so completion order does not matter.
                 results[args.Id] = args.Result;
                 workersLeft--;
+                // A failed slice fails the run, which then returns no joined image.
+                if (args.Errors.Count > 0)
+                {
+                    errors.AddRange(args.Errors);
+                    bError = true;
+                }
 
                 AddElapsedTime(args.ElapsedTime);
 
@@ -96,7 +105,11 @@ namespace Aneka.Examples.Imaging.Filters
                 if (workers != null)
                 {
                     foreach (AsyncRBConvolutionWorker worker in workers)
+                    {
+                        // Stopped workers report no more, so they cannot count against a later run.
+                        worker.Finished -= ThreadWorker_Finished;
                         worker.Stop();
+                    }
                     // Releases the waiting caller at once instead of waiting for stopped workers
                     // to report.
                     finishEvent.Set();

@@ -147,10 +147,7 @@ namespace Aneka.Examples.Imaging.Demo
             RBConvolutionFilter sliced = null;
             if (mode == ConvolutionMode.Threaded)
             {
-                ThreadedRBConvolutionFilter threaded = new ThreadedRBConvolutionFilter(settings.Slice);
-                // Stop locks on it, and may come before the filter has made its own.
-                threaded.synchFlag = new object();
-                sliced = threaded;
+                sliced = new ThreadedRBConvolutionFilter(settings.Slice);
             }
             else if (mode == ConvolutionMode.Aneka)
             {
