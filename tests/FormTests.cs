@@ -225,6 +225,34 @@ namespace Convolution.Tests
                 ui.Reply = DialogResult.No;
                 Assert.False((bool)Ui.Call(form, "SaveOutput"));
                 Assert.Contains("already exists", ui.Messages.Last());
+
+                // A run that fails leaves no result to save.
+                State(form).Settings.Slice = new Size(39, 30);
+                RunGaussian(form, 1);
+                Assert.Null(State(form).ResultBitmap);
+                Assert.False(((ToolStripMenuItem)Ui.Get(form, "tsmiFileSave")).Enabled);
+            }
+        }
+
+        [Fact]
+        public void MeanRemovalKeepsAPlainPicture()
+        {
+            using (Ui ui = new Ui())
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Bitmap plain = new Bitmap(40, 30, PixelFormat.Format24bppRgb);
+                using (Graphics g = Graphics.FromImage(plain))
+                    g.Clear(Color.FromArgb(100, 150, 200));
+                ui.FileName = SavePicture(plain, ImageFormat.Png, ".png");
+                Ui.Call(form, "tsmiFileOpen_Click", null, EventArgs.Empty);
+                State(form).Settings.FillMethod = BorderFill.MirrorFill;
+                ((ComboBox)Ui.Get(form, "cbxBitmapConvMode")).SelectedIndex = 2;
+
+                Ui.Call(form, "tsmiConvolutionMean_Click", null, EventArgs.Empty);
+                Ui.Pump(() => Text(form, "btnRun") == "Run");
+
+                Images.AssertSame(plain, State(form).ResultBitmap);
             }
         }
 
@@ -300,9 +328,20 @@ namespace Convolution.Tests
                     Assert.Contains("Cannot exit while a convolution is running", Assert.Single(ui.Messages));
                     Assert.False(form.IsDisposed);
 
+                    // Yes to saving the result, and a save that fails, keep the form open.
                     State(form).Running = false;
+                    State(form).ResultBitmap = Images.Random(4, 4);
+                    State(form).Saved = false;
+                    State(form).ResultBitmapSavePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "result.png");
+                    ui.Reply = DialogResult.Yes;
+                    Ui.Call(form, "tsmiFileExit_Click", null, EventArgs.Empty);
+                    Assert.Contains("Unable to save", ui.Messages.Last());
+                    Assert.False(form.IsDisposed);
+
+                    State(form).ResultBitmapSavePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
                     Ui.Call(form, "tsmiFileExit_Click", null, EventArgs.Empty);
                     Assert.True(form.IsDisposed);
+                    Assert.True(File.Exists(State(form).ResultBitmapSavePath));
 
                     Settings.Default.Reload();
                     using (MainForm next = new MainForm())

@@ -236,8 +236,8 @@ namespace Aneka.Examples.Imaging.Demo
 			// ask user to store current results
 			if(state.Saved == false)
 			{
-				// Cancel keeps the current picture. Yes saves first. No goes on and discards the
-				// current result.
+				// Cancel keeps the current picture. Yes saves first, and keeps the picture when the
+				// save is cancelled or fails. No goes on and discards the current result.
 				DialogResult result = InfoBox.Show("Would you like to save the current result bitmap?", "Attention", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if(result == DialogResult.Cancel)
 				{
@@ -245,7 +245,8 @@ namespace Aneka.Examples.Imaging.Demo
 				}
 				else if(result == DialogResult.Yes)
 				{
-                    SaveOutput();
+                    if (!SaveOutput())
+                        return;
 				}
 			}
 
@@ -278,6 +279,9 @@ namespace Aneka.Examples.Imaging.Demo
 					state.OriginalBitmapPath = open.FileName;
 					state.OriginalBitmap = loaded;
 					state.ResultBitmap = null;
+					// The result is gone, so there is nothing left to save.
+					state.Saved = true;
+					tsmiFileSave.Enabled = false;
 
 					scbOriginalBitmap.Picture = loaded;
 					scbResultBitmap.Picture = null;
@@ -325,8 +329,9 @@ namespace Aneka.Examples.Imaging.Demo
 
 		private void tsmiFileSave_Click(object sender, System.EventArgs e)
 		{
-            SaveOutput();
-			tsmiFileSave.Enabled = false;
+            // A cancelled or failed save leaves the command enabled.
+            if (SaveOutput())
+                tsmiFileSave.Enabled = false;
 		}
 
 		private void tsmiFileExit_Click(object sender, System.EventArgs e)
@@ -341,7 +346,7 @@ namespace Aneka.Examples.Imaging.Demo
 			if(state.Saved == false)
 			{
 				DialogResult result = InfoBox.Show("Would you like to save the current filtered bitmap?",
-					"File save", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					"File save", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if(result == DialogResult.Cancel)
 				{
 					return;
@@ -353,6 +358,11 @@ namespace Aneka.Examples.Imaging.Demo
 					{
 						this.Close(); 
 						this.Dispose(); 
+					}
+					else
+					{
+						// A cancelled or failed save keeps the form and its result.
+						return;
 					}
 				}
 			}
@@ -476,8 +486,9 @@ namespace Aneka.Examples.Imaging.Demo
 
         private void tsmiConvolutionMean_Click(object sender, EventArgs e)
         {
+            // The weights sum to 9 - 8 = 1, matching the norm of 1.
             state.Settings.Kernel = new int[,] { { -1, -1, -1 }, 
-                                               { -1, -1, -1}, 
+                                               { -1, 9, -1}, 
                                                {-1, -1, -1} };
             state.Settings.Norm = 1;
             state.Settings.Offset = 0;
@@ -573,16 +584,17 @@ namespace Aneka.Examples.Imaging.Demo
                     return false;
                 }
             }
-            // Stored before saving, so it stays set even if the save fails.
-            state.ResultBitmapSavePath = savePath;
             try
             {
                 state.ResultBitmap.Save(savePath);
+                // Stored once saved, so a path that failed is asked for again next time.
+                state.ResultBitmapSavePath = savePath;
                 //update info
                 lbResultFileNameText.Text = Path.GetFileName(state.ResultBitmapSavePath);
             }
-            catch (IOException ex)
+            catch (Exception ex)
             {
+                // GDI+ reports an unwritable file as a generic error, not as an IOException.
                 InfoBox.Show(string.Format("Unable to save {0}." +
                     "{1}Reason:{1}{2}", savePath,
                     Environment.NewLine,
@@ -590,6 +602,7 @@ namespace Aneka.Examples.Imaging.Demo
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
+            state.Saved = true;
             return true;
         }
 
@@ -770,6 +783,9 @@ namespace Aneka.Examples.Imaging.Demo
             dialog.Slices = bitmaps;
 
             dialog.ShowDialog();
+            dialog.Dispose();
+            foreach (Bitmap bitmap in bitmaps)
+                bitmap.Dispose();
             Invoke(new BoolMethod(ReactivateUI), true);
             
         }
@@ -847,9 +863,11 @@ namespace Aneka.Examples.Imaging.Demo
             // Restores the cursor saved by DeactivateUI, so the two must be called in pairs.
             Cursor = cache;
             state.Running = false;
-            tsmiFileSave.Enabled = true;
-            // Every finished run counts as unsaved, so opening a file or exiting asks to save.
-            state.Saved = false;
+            // Only a result can be saved: a failed run, or a stop before any result, leaves none.
+            tsmiFileSave.Enabled = (state.ResultBitmap != null);
+            // Every run that leaves a result counts as unsaved, so opening a file or exiting asks
+            // to save.
+            state.Saved = (state.ResultBitmap == null);
             tsmSettings.Enabled = true;
             tsmFile.Enabled = true;
             btnRun.Text = "Run";

@@ -76,7 +76,7 @@ namespace Aneka.Examples.Imaging.Demo
 
         #region Helper Data Members
 
-        protected Regex dimRegex = new Regex(@"[0-9]+x[0-9]+|[0-9]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+        protected Regex dimRegex = new Regex(@"[0-9]+[xX][0-9]+|[0-9]+", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
 
         private System.ComponentModel.IContainer components = null;
 
