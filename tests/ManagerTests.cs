@@ -164,6 +164,24 @@ namespace Convolution.Tests
         }
 
         [Fact]
+        public void ProgressBarsCountPastTheTotalAndNotBelowZero()
+        {
+            TaskProgress window = new TaskProgress();
+            window.addNode("node");
+            window.addBarToNode("node", "Completed", Color.Green);
+            Bar bar = window.ListNodes["node"].ListBars["Completed"];
+
+            window.subBarValue("node", "Completed", 2);
+            Assert.Equal("0", bar.label.Text);
+            Assert.Equal(0, bar.line.Value);
+
+            for (int i = 0; i < 3; i++)
+                window.addBarValue("node", "Completed", 2);
+            Assert.Equal("3", bar.label.Text);
+            Assert.Equal(100, bar.line.Value);
+        }
+
+        [Fact]
         public void AnekaRunWithoutAManagerFails()
         {
             Run run = new Run();

@@ -66,6 +66,7 @@ namespace TaskProgressBar
                 return;
             b2 = new System.Drawing.Drawing2D.LinearGradientBrush(rec, this.ForeColor, this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(b2, 2, 2, rec.Width-2, rec.Height);
+            b2.Dispose();
         }
     }
 
@@ -195,9 +196,8 @@ namespace TaskProgressBar
                 // The bar's percentage is recomputed from the count shown in the value label, so
                 // that label text is the only stored counter. With total 8 and a new count of 3,
                 // the bar gets 300 / 8 = 37. A total of zero throws DivideByZeroException, and a
-                // count above total gives more than 100, which ProgressBar.Value rejects unless
-                // Maximum was raised.
-                int r = (value * 100) / total;
+                // count above total keeps counting with the bar full.
+                int r = Math.Min(100, (value * 100) / total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
                 listNodes[nameNode].ListBars[nameBar].line.Value = r;
             }
@@ -210,7 +210,7 @@ namespace TaskProgressBar
                 // The count is not changed here, only re-scaled against a possibly new total. With
                 // a count of 5 and total 20, the bar shows 25.
                 int value = Convert.ToInt32(listNodes[nameNode].ListBars[nameBar].label.Text);
-                int r = (value * 100) / total;
+                int r = Math.Min(100, (value * 100) / total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
                 listNodes[nameNode].ListBars[nameBar].line.Value = r;
             }
@@ -220,11 +220,9 @@ namespace TaskProgressBar
         {
             if (listNodes.ContainsKey(nameNode) && listNodes[nameNode].ListBars.ContainsKey(nameBar))
             {
-                // Going below zero leaves -1 in the label and a negative percentage, which
-                // ProgressBar.Value rejects with ArgumentOutOfRangeException. The label is written
-                // first, so it keeps the new count even when that happens.
-                int value = Convert.ToInt32(listNodes[nameNode].ListBars[nameBar].label.Text) - 1;
-                int r = (value*100)/total;
+                // A count already at zero stays there.
+                int value = Math.Max(0, Convert.ToInt32(listNodes[nameNode].ListBars[nameBar].label.Text) - 1);
+                int r = Math.Min(100, (value*100)/total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
                 listNodes[nameNode].ListBars[nameBar].line.Value = r;
             }
