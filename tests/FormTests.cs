@@ -29,13 +29,14 @@ namespace Convolution.Tests
         }
 
         /// <summary>
-        /// A shown MainForm with a 40x30 picture opened through File > Open.
+        /// A shown MainForm with a picture (40x30 random pixels by default) opened through
+        /// File > Open.
         /// </summary>
-        private static MainForm Open(Ui ui)
+        private static MainForm Open(Ui ui, Bitmap picture = null)
         {
             MainForm form = new MainForm();
             form.Show();
-            ui.FileName = SavePicture(Images.Random(40, 30), ImageFormat.Png, ".png");
+            ui.FileName = SavePicture(picture ?? Images.Random(40, 30), ImageFormat.Png, ".png");
             Ui.Call(form, "tsmiFileOpen_Click", null, EventArgs.Empty);
             return form;
         }
@@ -237,15 +238,12 @@ namespace Convolution.Tests
         [Fact]
         public void MeanRemovalKeepsAPlainPicture()
         {
+            Bitmap plain = new Bitmap(40, 30, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(plain))
+                g.Clear(Color.FromArgb(100, 150, 200));
             using (Ui ui = new Ui())
-            using (MainForm form = new MainForm())
+            using (MainForm form = Open(ui, plain))
             {
-                form.Show();
-                Bitmap plain = new Bitmap(40, 30, PixelFormat.Format24bppRgb);
-                using (Graphics g = Graphics.FromImage(plain))
-                    g.Clear(Color.FromArgb(100, 150, 200));
-                ui.FileName = SavePicture(plain, ImageFormat.Png, ".png");
-                Ui.Call(form, "tsmiFileOpen_Click", null, EventArgs.Empty);
                 State(form).Settings.FillMethod = BorderFill.MirrorFill;
                 ((ComboBox)Ui.Get(form, "cbxBitmapConvMode")).SelectedIndex = 2;
 

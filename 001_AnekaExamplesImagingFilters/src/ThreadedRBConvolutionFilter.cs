@@ -35,8 +35,6 @@ namespace Aneka.Examples.Imaging.Filters
             // A signal or a stop left from an earlier run of this filter must not end this one.
             finishEvent.Reset();
             bStopped = false;
-            if (synchFlag == null)
-                synchFlag = new object();
             workers = new List<AsyncRBConvolutionWorker>(slices.Length);
             for (int i = 0; i < slices.Length; i++)
             {
