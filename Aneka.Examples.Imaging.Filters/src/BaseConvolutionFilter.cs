@@ -90,16 +90,16 @@ namespace Aneka.Examples.Imaging.Filters
         public override Image Filter(Image source)
         {
             // load the source bitmap
-            Bitmap sourseBitmap = source is Bitmap ? source as Bitmap : new Bitmap(source);
+            Bitmap sourceBitmap = source is Bitmap ? source as Bitmap : new Bitmap(source);
 
             //create a convolution tools factory based on the bitmap format
-            this.factory = ConvToolsFactory.CreateFactory(sourseBitmap.PixelFormat);
+            this.factory = ConvToolsFactory.CreateFactory(sourceBitmap.PixelFormat);
             // The factory must be created before DoBitmapConvolution, which uses it to build the
             // inner filter.
-            Bitmap result = DoBitmapConvolution(sourseBitmap);
+            Bitmap result = DoBitmapConvolution(sourceBitmap);
             // A copy made here from an image that is not a Bitmap is released once filtered.
-            if (sourseBitmap != source)
-                sourseBitmap.Dispose();
+            if (sourceBitmap != source)
+                sourceBitmap.Dispose();
             return result;
         }
 

@@ -52,10 +52,10 @@ namespace Aneka.Examples.Imaging.Filters
 
         public void FillTopBorder(Bitmap source, int borderY)
         {
-            for (int x = source.Width, j = 0; j < x; j++)
+            for (int width = source.Width, x = 0; x < width; x++)
             {
                 for (int y = 0; y < borderY; y++)
-                    source.SetPixel(j, y, color);
+                    source.SetPixel(x, y, color);
             }
         }
 
@@ -96,10 +96,10 @@ namespace Aneka.Examples.Imaging.Filters
         public void FillRightBorder(Bitmap source, int borderX)
         {
             int my = source.Height;
-            for (int x = source.Width, j = borderX; j < x; j++)
+            for (int width = source.Width, x = borderX; x < width; x++)
             {
                 for (int y = 0; y < my; y++)
-                    source.SetPixel(j, y, color);
+                    source.SetPixel(x, y, color);
             }
         }
 
@@ -130,10 +130,10 @@ namespace Aneka.Examples.Imaging.Filters
         public void FillBottomBorder(Bitmap source, int borderY)
         {
             int my = source.Height;
-            for (int x = source.Width, j = 0; j < x; j++)
+            for (int width = source.Width, x = 0; x < width; x++)
             {
                 for (int y = borderY; y < my; y++)
-                    source.SetPixel(j, y, color);
+                    source.SetPixel(x, y, color);
             }
         }
 

@@ -194,7 +194,6 @@ namespace Aneka.Examples.Imaging.Filters
             Bitmap[] slices = new Bitmap[count];
             Rectangle rect = new Rectangle();
 
-            int vLenght = wSlices + ((rWSlices > 0) ? 1 : 0);
 
 
             //determine the borders
@@ -224,7 +223,7 @@ namespace Aneka.Examples.Imaging.Filters
                         }
 
                     //save it in the array
-                    slices[h*vLenght + w] = inBetweenBitmap;
+                    slices[h*slicesPerRow + w] = inBetweenBitmap;
                 }
             }
 
@@ -277,7 +276,7 @@ namespace Aneka.Examples.Imaging.Filters
                 strategy.FillLeftBorder(sliceBitmap, leftOverlap);
 
                 //save the slice
-                slices[i*vLenght] = sliceBitmap;
+                slices[i*slicesPerRow] = sliceBitmap;
             }
 
             //extra bottom left bitmap
@@ -305,7 +304,7 @@ namespace Aneka.Examples.Imaging.Filters
             // data.
             strategy.FillBottomLeftBorder(sliceBitmap, leftOverlap, rect.Height - bottomOverlap);
 
-            slices[slices.Length - vLenght] = sliceBitmap;
+            slices[slices.Length - slicesPerRow] = sliceBitmap;
 
             //top bottom bitmaps
 
@@ -367,7 +366,7 @@ namespace Aneka.Examples.Imaging.Filters
                 strategy.FillBottomBorder(sliceBitmap, rect.Height - bottomOverlap);
 
                 //save the slice
-                slices[slices.Length - vLenght + i] = sliceBitmap;
+                slices[slices.Length - slicesPerRow + i] = sliceBitmap;
             }
 
             // far right overlap
@@ -417,7 +416,7 @@ namespace Aneka.Examples.Imaging.Filters
                 strategy.FillRightBorder(sliceBitmap, rect.Width - rightOverlap);
 
                 //save the slice
-                slices[vLenght*i + rightMostPos] = sliceBitmap;
+                slices[slicesPerRow*i + rightMostPos] = sliceBitmap;
             }
 
             // far right overlap
@@ -584,7 +583,6 @@ namespace Aneka.Examples.Imaging.Filters
 
             Graphics g = null;
 
-            int vLenght = wSlices + ((rWSlices > 0) ? 1 : 0);
 
             //determine the borders
             int rightMostPos = (rWSlices > rightOverlap) ? wSlices : wSlices - 1;
@@ -608,7 +606,7 @@ namespace Aneka.Examples.Imaging.Filters
                     g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
                     g.Dispose();
 
-                    slices[h*vLenght + w] = extendedSlice;
+                    slices[h*slicesPerRow + w] = extendedSlice;
                 }
 
 
@@ -655,7 +653,7 @@ namespace Aneka.Examples.Imaging.Filters
 
 
                 //save the slice
-                slices[i*vLenght] = temp;
+                slices[i*slicesPerRow] = temp;
             }
 
 
@@ -673,13 +671,13 @@ namespace Aneka.Examples.Imaging.Filters
 
             // The bitmap height adds bottomOverlap under the drawn data so the strategy has room
             // to fill the bottom margin.
-            Bitmap floatingBitmap = new Bitmap(extendedWidth, eSource.Height + bottomOverlap, source.PixelFormat);
-            g = Graphics.FromImage(floatingBitmap);
+            Bitmap bottomLeftBitmap = new Bitmap(extendedWidth, eSource.Height + bottomOverlap, source.PixelFormat);
+            g = Graphics.FromImage(bottomLeftBitmap);
             g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
             g.Dispose();
-            strategy.FillBottomLeftBorder(floatingBitmap, leftOverlap, floatingBitmap.Height - bottomOverlap);
+            strategy.FillBottomLeftBorder(bottomLeftBitmap, leftOverlap, bottomLeftBitmap.Height - bottomOverlap);
 
-            slices[slices.Length - vLenght] = floatingBitmap;
+            slices[slices.Length - slicesPerRow] = bottomLeftBitmap;
 
 
 
@@ -697,13 +695,13 @@ namespace Aneka.Examples.Imaging.Filters
             {
                 // Top-edge slices are drawn topOverlap down, leaving the top rows for
                 // FillTopBorder.
-                Bitmap col = new Bitmap(dest.Width, topOverlap + dest.Height, source.PixelFormat);
+                Bitmap row = new Bitmap(dest.Width, topOverlap + dest.Height, source.PixelFormat);
                 eSource.X = i*slice.Width - leftOverlap;
-                g = Graphics.FromImage(col);
+                g = Graphics.FromImage(row);
                 g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
                 g.Dispose();
-                strategy.FillTopBorder(col, topOverlap);
-                slices[i] = col;
+                strategy.FillTopBorder(row, topOverlap);
+                slices[i] = row;
             }
             //For edge bitmaps
 
@@ -736,7 +734,7 @@ namespace Aneka.Examples.Imaging.Filters
                 g.Dispose();
                 strategy.FillBottomBorder(row, row.Height - bottomOverlap);
 
-                slices[slices.Length - vLenght + i] = row;
+                slices[slices.Length - slicesPerRow + i] = row;
             }
 
 
@@ -759,13 +757,13 @@ namespace Aneka.Examples.Imaging.Filters
             dest.X = 0;
             dest.Y = topOverlap;
 
-            Bitmap leftCol = new Bitmap(dest.Width + rightOverlap, topOverlap + dest.Height, source.PixelFormat);
-            g = Graphics.FromImage(leftCol);
+            Bitmap rightCol = new Bitmap(dest.Width + rightOverlap, topOverlap + dest.Height, source.PixelFormat);
+            g = Graphics.FromImage(rightCol);
             g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
             g.Dispose();
 
-            strategy.FillTopRightBorder(leftCol, leftCol.Width - rightOverlap, topOverlap);
-            slices[rightMostPos] = leftCol;
+            strategy.FillTopRightBorder(rightCol, rightCol.Width - rightOverlap, topOverlap);
+            slices[rightMostPos] = rightCol;
 
             eSource.Height = extendedHeight;
             dest.Y = 0;
@@ -779,7 +777,7 @@ namespace Aneka.Examples.Imaging.Filters
                 g.DrawImage(source, dest, eSource, GraphicsUnit.Pixel);
                 g.Dispose();
                 strategy.FillRightBorder(col, col.Width - rightOverlap);
-                slices[vLenght*i + rightMostPos] = col;
+                slices[slicesPerRow*i + rightMostPos] = col;
             }
 
             eSource.Y = slice.Height*bottomMostPos - topOverlap;
@@ -855,9 +853,7 @@ namespace Aneka.Examples.Imaging.Filters
 
         public override Image Filter(Image source)
         {
-            Bitmap bmp = null;
-
-            bmp = (source is Bitmap) ? (source as Bitmap) : new Bitmap(source);
+            Bitmap bmp = (source is Bitmap) ? (source as Bitmap) : new Bitmap(source);
 
             // first copy the original image into the extended bitmap
             Bitmap extendedBmp = new Bitmap(leftOverLap + bmp.Width + rightOverLap,
@@ -985,9 +981,9 @@ namespace Aneka.Examples.Imaging.Filters
         /// <returns>The filtered slice</returns>
         protected virtual Image SliceFilter(Image source)
         {
-            Bitmap sourseBitmap = source is Bitmap ? source as Bitmap : new Bitmap(source);
+            Bitmap sourceBitmap = source is Bitmap ? source as Bitmap : new Bitmap(source);
 
-            return DoBitmapConvolution(sourseBitmap);
+            return DoBitmapConvolution(sourceBitmap);
         }
 
         /// <summary>
@@ -1013,35 +1009,31 @@ namespace Aneka.Examples.Imaging.Filters
                         bBreak = true;
                         break;
                     }
-                    double fR = 0;
-                    double fG = 0;
-                    double fB = 0;
-                    double fB2 = 0;
-                    // y runs over columns and x over rows; kernel is indexed [column, row] to
+                    double sumA = 0;
+                    double sumR = 0;
+                    double sumG = 0;
+                    double sumB = 0;
+                    // x runs over columns and y over rows; kernel is indexed [column, row] to
                     // match.
-                    for (int y = -leftOverLap; y <= rightOverLap; y++)
-                        for (int x = -topOverLap; x <= bottomOverLap; x++)
+                    for (int x = -leftOverLap; x <= rightOverLap; x++)
+                        for (int y = -topOverLap; y <= bottomOverLap; y++)
                         {
-                            int X = leftOverLap + j + y;
-                            int Y = topOverLap + i + x;
-                            int val = kernel[leftOverLap + y, topOverLap + x];
+                            int X = leftOverLap + j + x;
+                            int Y = topOverLap + i + y;
+                            int val = kernel[leftOverLap + x, topOverLap + y];
                             Color sourceColor = source.GetPixel(X, Y);
-                            // The accumulator names do not match the channels they hold: fR sums
-                            // A, fG sums R, fB sums G, fB2 sums B.
-                            fR += (sourceColor.A)*val;
-                            fG += (sourceColor.R)*val;
-                            fB += (sourceColor.G)*val;
-                            fB2 += (sourceColor.B)*val;
+                            sumA += (sourceColor.A)*val;
+                            sumR += (sourceColor.R)*val;
+                            sumG += (sourceColor.G)*val;
+                            sumB += (sourceColor.B)*val;
                         }
                     // Weighted sums outside 0..255 are clamped to the nearest end.
-                    byte byteA = (byte) Math.Max(0, Math.Min(255, fR/norm + offset));
-                    byte byteR = (byte) Math.Max(0, Math.Min(255, fB2/norm + offset));
-                    byte byteG = (byte) Math.Max(0, Math.Min(255, fG/norm + offset));
-                    byte byteB = (byte) Math.Max(0, Math.Min(255, fB/norm + offset));
+                    byte byteA = (byte) Math.Max(0, Math.Min(255, sumA/norm + offset));
+                    byte byteR = (byte) Math.Max(0, Math.Min(255, sumR/norm + offset));
+                    byte byteG = (byte) Math.Max(0, Math.Min(255, sumG/norm + offset));
+                    byte byteB = (byte) Math.Max(0, Math.Min(255, sumB/norm + offset));
 
-                    // Arguments are passed as (A, R, G, B) in the order FromArgb expects,
-                    // reassembled from the mismatched accumulators.
-                    destBitmap.SetPixel(j, i, Color.FromArgb(byteA, byteG, byteB, byteR));
+                    destBitmap.SetPixel(j, i, Color.FromArgb(byteA, byteR, byteG, byteB));
                 }
                 #endregion
                 // On Stop, the rest of the image is skipped and the partly filled bitmap is still

@@ -65,8 +65,7 @@ namespace Aneka.Examples.Imaging.Filters
             if (!(bError || bNoJoin || bStopped))
             {
                 ConvolutionJoiner joiner = factory.CreateJoiner(k, source.Size);
-                Bitmap final = joiner.Join(results);
-                return final;
+                return joiner.Join(results);
             }
             return null;
         }

@@ -14,7 +14,7 @@ namespace Aneka.Examples.Imaging.Filters
         protected Image source;
         protected Image result;
         protected bool bExecuting;
-        protected bool b;
+        protected bool bInterrupted;
         /// <summary>
         /// MaxValue marks a worker that has not started yet.
         /// </summary>
@@ -84,7 +84,7 @@ namespace Aneka.Examples.Imaging.Filters
 
         public bool Stopped
         {
-            get { return b; }
+            get { return bInterrupted; }
         }
 
         public RBConvolutionWorker(IConvolutionFilter filter)
@@ -127,9 +127,8 @@ namespace Aneka.Examples.Imaging.Filters
             {
                 filter.Stop();
                 bExecuting = false;
-                // This field backs Stopped and is set only when a running filter is actually
-                // interrupted.
-                b = true;
+                // Stopped is set only when a running filter is actually interrupted.
+                bInterrupted = true;
             }
         }
 

@@ -31,7 +31,7 @@ namespace Aneka.Examples.Imaging
             Bitmap[] slices = new Bitmap[count];
             Rectangle rect = new Rectangle();
 
-            int vLenght = wSlices + ((rWSlices > 0) ? 1 : 0);
+            int slicesPerRow = wSlices + ((rWSlices > 0) ? 1 : 0);
 
             // Full slices first; the partial right column, partial bottom row and bottom-right
             // corner are filled afterwards into the slots this loop leaves empty.
@@ -47,7 +47,7 @@ namespace Aneka.Examples.Imaging
                     Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
-                    slices[h*vLenght + w] = sliceBitmap;
+                    slices[h*slicesPerRow + w] = sliceBitmap;
                 }
 
             //taking care of the leftovers
@@ -64,7 +64,7 @@ namespace Aneka.Examples.Imaging
                     Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
-                    slices[h*vLenght + wSlices] = sliceBitmap;
+                    slices[h*slicesPerRow + wSlices] = sliceBitmap;
                 }
             }
 
@@ -81,7 +81,7 @@ namespace Aneka.Examples.Imaging
                     Bitmap sliceBitmap = source.Clone(rect, source.PixelFormat);
 
                     // saving the slice on the array
-                    slices[hSlices*vLenght + w] = sliceBitmap;
+                    slices[hSlices*slicesPerRow + w] = sliceBitmap;
                 }
 
                 if (rWSlices > 0)
