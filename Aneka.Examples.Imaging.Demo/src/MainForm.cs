@@ -520,8 +520,7 @@ namespace Aneka.Examples.Imaging.Demo
                     Color c = state.ResultBitmap.GetPixel(jx, ix);
                     // Weights are 4096, 256, 16 and 1. An opaque white pixel gives 255*4096 +
                     // 255*256 + 255*16 + 255 = 1,114,095. The running sum is kept in a long.
-                    int pixVal = (int)(c.A) * 4096 + (int)(c.R) * 256 + (int)(c.G) * 16 + (int)(c.B) ;
-                    hash += (pixVal);
+                    hash += c.A * 4096 + c.R * 256 + c.G * 16 + c.B;
                 }
             }
             // Compares with the hash from the previous click, so hashing after two runs in
@@ -707,7 +706,7 @@ namespace Aneka.Examples.Imaging.Demo
             // is taken when the run is launched.
             lbElapsedTimeText.Text = (DateTime.Now.Subtract(state.StartTime)).ToString();
 
-            ReactivateUI((true));
+            ReactivateUI(true);
         }
 
         private void InvokeResultFailed(object sender, RBCWorkerEventArgs args)
@@ -754,7 +753,7 @@ namespace Aneka.Examples.Imaging.Demo
             //if there isn't a result we disable hashing
             tsmiConvolutionHash.Enabled = (state.ResultBitmap != null);           
 
-            ReactivateUI((false));
+            ReactivateUI(false);
         }
 
 
@@ -803,16 +802,15 @@ namespace Aneka.Examples.Imaging.Demo
         {
             int startX, startY;
 
-            // Slices is the number of slices per row: the ceiling of the original width over the
-            // slice width. Ids run row by row.
-            int Slices = (state.OriginalBitmap.Width / state.Settings.Slice.Width +
+            // The ceiling of the original width over the slice width. Ids run row by row.
+            int slicesPerRow = (state.OriginalBitmap.Width / state.Settings.Slice.Width +
                 ((state.OriginalBitmap.Width % state.Settings.Slice.Width == 0) ? 0 : 1));
 
             // The row is the id divided by slices per row, and the column is the remainder. With 4
             // slices per row and 256x256 slices, id 6 lands at row 1, column 2, so it is drawn at
             // x = 512, y = 256.
-            startY = (args.Id / Slices) * state.Settings.Slice.Height;
-            startX = (args.Id % Slices) * state.Settings.Slice.Width;
+            startY = (args.Id / slicesPerRow) * state.Settings.Slice.Height;
+            startX = (args.Id % slicesPerRow) * state.Settings.Slice.Width;
             // check if picture is still not null
            
             if (scbResultBitmap.Picture == null)
@@ -833,7 +831,7 @@ namespace Aneka.Examples.Imaging.Demo
             // Percentage from the manager's counters. Completion takes a 0..1 fraction, clamped at
             // 1. With 3 of 12 slices done, progress is 25 and Completion is 0.25.
             float progress = (((float)manager.CurrSlices / manager.MaxSlices) * 100);
-            plSlicesExecuted.Completion = Math.Min(1d, (double)(progress / 100f));
+            plSlicesExecuted.Completion = Math.Min(1d, progress / 100f);
             plSlicesExecuted.Text = string.Format("{0}/{1} ({2:f}%)",
                 manager.CurrSlices, manager.MaxSlices,
                 progress);

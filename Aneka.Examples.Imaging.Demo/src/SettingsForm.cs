@@ -250,29 +250,29 @@ namespace Aneka.Examples.Imaging.Demo
 
         private void RefreshControl()
         {
-            // Needs a kernel with at least one element in each dimension, because index rows-1 is
+            // Needs a kernel with at least one element in each dimension, because index cols-1 is
             // read for every line.
-            int rows = settings.Kernel.GetLength(0);
-            int cols = settings.Kernel.GetLength(1);
+            int cols = settings.Kernel.GetLength(0);
+            int rows = settings.Kernel.GetLength(1);
             // The width, GetLength(0), is the count of elements in a line and is written first.
-            tbDimension.Text = String.Format("{0}x{1}", rows, cols);
+            tbDimension.Text = String.Format("{0}x{1}", cols, rows);
 
             // show kernel elements
             StringBuilder line = new StringBuilder();
             // Each text line holds the elements that share one second index, separated by commas
             // with no trailing comma. No newline follows the last line, so no empty row is
             // produced.
-            for (int col = 0; col < cols; col++)
+            for (int row = 0; row < rows; row++)
             {
-                for (int row = 0; row < rows - 1; row++)
+                for (int col = 0; col < cols - 1; col++)
                 {
-                    line.Append(settings.Kernel[row, col]);
+                    line.Append(settings.Kernel[col, row]);
                     line.Append(",");
                 }
 
-                line.Append(settings.Kernel[rows-1, col]);
+                line.Append(settings.Kernel[cols-1, row]);
 
-                if (col < cols - 1)
+                if (row < rows - 1)
                     line.Append(Environment.NewLine);
             }
             
