@@ -52,7 +52,7 @@ namespace TaskProgressBar
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            System.Drawing.Drawing2D.LinearGradientBrush b2 = null;
+            System.Drawing.Drawing2D.LinearGradientBrush brush = null;
             Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
             if (ProgressBarRenderer.IsSupported)
                 ProgressBarRenderer.DrawHorizontalBar(e.Graphics, rec);
@@ -64,9 +64,9 @@ namespace TaskProgressBar
             // so only the empty frame is drawn and no brush is made.
             if (rec.Width <= 0 || rec.Height <= 0)
                 return;
-            b2 = new System.Drawing.Drawing2D.LinearGradientBrush(rec, this.ForeColor, this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(b2, 2, 2, rec.Width-2, rec.Height);
-            b2.Dispose();
+            brush = new System.Drawing.Drawing2D.LinearGradientBrush(rec, this.ForeColor, this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+            e.Graphics.FillRectangle(brush, 2, 2, rec.Width-2, rec.Height);
+            brush.Dispose();
         }
     }
 
@@ -197,9 +197,9 @@ namespace TaskProgressBar
                 // that label text is the only stored counter. With total 8 and a new count of 3,
                 // the bar gets 300 / 8 = 37. A total of zero throws DivideByZeroException, and a
                 // count above total keeps counting with the bar full.
-                int r = Math.Min(100, (value * 100) / total);
+                int percent = Math.Min(100, (value * 100) / total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
-                listNodes[nameNode].ListBars[nameBar].line.Value = r;
+                listNodes[nameNode].ListBars[nameBar].line.Value = percent;
             }
         }
 
@@ -210,9 +210,9 @@ namespace TaskProgressBar
                 // The count is not changed here, only re-scaled against a possibly new total. With
                 // a count of 5 and total 20, the bar shows 25.
                 int value = Convert.ToInt32(listNodes[nameNode].ListBars[nameBar].label.Text);
-                int r = Math.Min(100, (value * 100) / total);
+                int percent = Math.Min(100, (value * 100) / total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
-                listNodes[nameNode].ListBars[nameBar].line.Value = r;
+                listNodes[nameNode].ListBars[nameBar].line.Value = percent;
             }
         }
 
@@ -222,9 +222,9 @@ namespace TaskProgressBar
             {
                 // A count already at zero stays there.
                 int value = Math.Max(0, Convert.ToInt32(listNodes[nameNode].ListBars[nameBar].label.Text) - 1);
-                int r = Math.Min(100, (value*100)/total);
+                int percent = Math.Min(100, (value*100)/total);
                 listNodes[nameNode].ListBars[nameBar].label.Text = value.ToString();
-                listNodes[nameNode].ListBars[nameBar].line.Value = r;
+                listNodes[nameNode].ListBars[nameBar].line.Value = percent;
             }
         }
 
