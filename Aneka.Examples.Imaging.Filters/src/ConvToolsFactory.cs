@@ -151,14 +151,14 @@ namespace Aneka.Examples.Imaging.Filters
         /// <returns>True if the bitmap can be safely sliced</returns>
         public bool CanApplySafely(Bitmap source, Size slice)
         {
-            //check the reminders to see if
-            int reminderWside = source.Width%slice.Width;
-            int reminderHside = source.Height%slice.Height;
+            //check the remainders
+            int remainderWidth = source.Width%slice.Width;
+            int remainderHeight = source.Height%slice.Height;
 
             // True when each remainder is zero or wider than half the kernel. Example: width 250,
             // slice 100, 5-wide kernel: remainder 50 > 2, so true.
-            return ((reminderWside > kernel.Width/2 || reminderWside == 0) &&
-                    (reminderHside > kernel.Height/2 || reminderHside == 0));
+            return ((remainderWidth > kernel.Width/2 || remainderWidth == 0) &&
+                    (remainderHeight > kernel.Height/2 || remainderHeight == 0));
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace Aneka.Examples.Imaging.Filters
         public Bitmap[] SliceDefault(Bitmap source, Size slice)
         {
             int wSlices = source.Width/slice.Width; // number of entire width-wise slices
-            int rWSlices = source.Width%slice.Width; // the reminder 
+            int rWSlices = source.Width%slice.Width; // the remainder
 
             int hSlices = source.Height/slice.Height;
             int rHSlices = source.Height%slice.Height;
@@ -560,7 +560,7 @@ namespace Aneka.Examples.Imaging.Filters
         public override Bitmap[] Slice(Bitmap source, Size slice)
         {
             int wSlices = source.Width/slice.Width; // number of entire width-wise slices
-            int rWSlices = source.Width%slice.Width; // the reminder
+            int rWSlices = source.Width%slice.Width; // the remainder
             int hSlices = source.Height/slice.Height;
             int rHSlices = source.Height%slice.Height;
 
