@@ -195,7 +195,6 @@ namespace Aneka.Examples.Imaging.Filters
             Rectangle rect = new Rectangle();
 
 
-
             //determine the borders
             int rightMostPos = (rWSlices > rightOverlap) ? wSlices : wSlices - 1;
             int bottomMostPos = (rHSlices > bottomOverlap) ? hSlices : hSlices - 1;
@@ -582,7 +581,6 @@ namespace Aneka.Examples.Imaging.Filters
             eSource.Height = dest.Height;
 
             Graphics g = null;
-
 
             //determine the borders
             int rightMostPos = (rWSlices > rightOverlap) ? wSlices : wSlices - 1;
